@@ -1,0 +1,51 @@
+using CommonLibrary.BaseClasses;
+using DataRecovery.Classes.Enums;
+using System;
+using System.IO;
+
+namespace DataRecovery.Classes
+{
+    public class CopyDamagedFileRecord : FileRecordBase
+    {
+        public long CopyedLength { get; set; }
+
+        public int Percent { get; set; }
+
+        public CopyDamagedFileStatus Status { get; set; }
+
+        public int BadSectors { get; set; }
+
+        public string Error { get; set; }
+
+        /// <summary>
+        /// Returns target followed by Path with everything through its first colon removed, ending
+        /// in a separator. For example, target D:\Out and Path C:\Docs give D:\Out\Docs\. A Path
+        /// without a colon adds nothing, so only target comes back.
+        /// </summary>
+        public string GetNewPath(string target)
+        {
+            string result = "";
+            if (!string.IsNullOrEmpty(target))
+            {
+                result += target;
+                if (target[target.Length - 1] != System.IO.Path.DirectorySeparatorChar)
+                {
+                    target = target + System.IO.Path.DirectorySeparatorChar.ToString();
+                }
+            }
+            if (!string.IsNullOrEmpty(this.Path) && this.Path.IndexOf(":") > -1)
+            {
+                string relative = this.Path.Remove(0, this.Path.IndexOf(":") + 1);
+                if (!string.IsNullOrEmpty(relative))
+                {
+                    if (relative[relative.Length - 1] != System.IO.Path.DirectorySeparatorChar)
+                    {
+                        relative = relative + System.IO.Path.DirectorySeparatorChar.ToString();
+                    }
+                    result += relative;
+                }
+            }
+            return result;
+        }
+    }
+}

@@ -147,6 +147,8 @@ public class Strings:CommonLibrary.Strings
     public static string STEPRAWFILES_SETTINGS_RB1DES = StringTranslator.Translate("Is suitable for any disks. Finds 100% of known files, but works slowly as looks for signatures of files in each sector.", "STEPRAWFILES_SETTINGS_RB1DES");
     public static string STEPRAWFILES_SETTINGS_RB2 = StringTranslator.Translate("To scan each cluster (Recommended)", "STEPRAWFILES_SETTINGS_RB2");
     public static string STEPRAWFILES_SETTINGS_RB2DES = StringTranslator.Translate("Is suitable for disks with working file system. Looks for signatures of files at the beginning of each cluster, ignoring other sectors in a cluster. Works quickly, but can pass files, important for you.", "STEPRAWFILES_SETTINGS_RB2DES");
+    public static string STEPRAWFILES_SETTINGS_RB0 = StringTranslator.Translate("To read the file system (Fast)", "STEPRAWFILES_SETTINGS_RB0");
+    public static string STEPRAWFILES_SETTINGS_RB0DES = StringTranslator.Translate("Reads the records of the file system and finds deleted files with their names and folders. Works quickly, but finds nothing on a damaged or unknown file system.", "STEPRAWFILES_SETTINGS_RB0DES");
     public static string STEPRAWFILES_STEP2_TITLEDES = StringTranslator.Translate("Scanning drive sectors...", "STEPRAWFILES_STEP2_TITLEDES");
     public static string STEPRAWFILES_STEP2_BOTTOMTEXT = StringTranslator.Translate("Please wait...", "STEPRAWFILES_STEP2_BOTTOMTEXT");
 
@@ -305,6 +307,10 @@ public class Strings:CommonLibrary.Strings
 	/// percent.
 	/// </summary>
 	public static string FORMRECOVERY_LBLCURRENT = StringTranslator.Translate("Current: [{0}] of [{1}] {2}%", "FORMRECOVERY_LBLCURRENT");
+    /// <summary>
+    /// {0} is the number of files left out and {1} the size limit of an unregistered copy.
+    /// </summary>
+    public static string FORMRECOVERY_SKIPPED = StringTranslator.Translate("{0} file(s) larger than {1} were not recovered.", "FORMRECOVERY_SKIPPED");
     public static string FORMRECOVERY_BTNCLOSE = StringTranslator.Translate("&Close", "FORMRECOVERY_BTNCLOSE");
     public static string FORMRECOVERY_BTNOPENLOCATION = StringTranslator.Translate("Open Windows Explorer to see the files.", "FORMRECOVERY_BTNOPENLOCATION");
     public static string FORMRECOVERY_BTNCANCEL = StringTranslator.Translate("&Cancel", "FORMRECOVERY_BTNCANCEL");

@@ -45,18 +45,15 @@ namespace DataRecovery.Classes
 
         public void ProcessFirstSector(byte[] bytes, Int64 offset)
         {
-            // на случай если нам не указали смещение для байтов в секторе
-            if (BytesPerSector == 0) 
-                BytesPerSector = SafeConverter.ToUInt16(bytes, 11);
+            // размер сектора и кластера всегда берём из загрузочного сектора
+            BytesPerSector = SafeConverter.ToUInt16(bytes, 11);
 
             if (BytesPerSector == 0)
             {
                 BytesPerSector = 512;
             }
 
-            // на случай, если нам не указали количество секторов в кластере
-            if (SectorsInCluster == 0) 
-                SectorsInCluster = (byte)SafeConverter.ToChar(bytes, 13);
+            SectorsInCluster = (byte)SafeConverter.ToChar(bytes, 13);
 
             if (SectorsInCluster == 0)
             {
@@ -94,7 +91,7 @@ namespace DataRecovery.Classes
             {
                 FATType = FileSystemTypes.FAT16;
                 RootDirectorySector = BPB_ResvdSecCnt + BPB_NumFATs * FATSz;                
-                FirstClusterSector = RootDirectorySector;
+                FirstClusterSector = FirstDataSector - 2UL * SectorsInCluster;
             }
             else
             {
@@ -119,7 +116,7 @@ namespace DataRecovery.Classes
                     break;
 
                 // читаем весь сектор
-                byte[] Sectors = ReadSector(Pointer, (Int64)BPB_ResvdSecCnt + ((Int64)i * BytesPerSector), this.Offset + offset);
+                byte[] Sectors = ReadSector(Pointer, BytesPerSector, this.Offset + ((Int64)BPB_ResvdSecCnt + i) * BytesPerSector);
                 if (FATType == FileSystemTypes.FAT16)
                 {
                     for (int k = 0; k < BytesPerSector; k += 2)
@@ -157,7 +154,7 @@ namespace DataRecovery.Classes
                 if (FATType == FileSystemTypes.FAT16)
                 {
                     UInt32 next;
-                    while (FatClusters.TryGetValue(StartCluster, out next) && next < 0xFFF8)
+                    while (FatClusters.TryGetValue(StartCluster, out next) && next >= 2 && next < 0xFFF7)
                     {
                         if (Clusters.Contains(next))
                         {
@@ -180,7 +177,7 @@ namespace DataRecovery.Classes
 
                 for (int i = 1; i < Clusters.Count; i++)
                 {
-                    if (tmpRun.StartCluster + tmpRun.Length + 1 != Clusters[i])
+                    if (tmpRun.StartCluster + tmpRun.Length != Clusters[i])
                     {
                         DataRuns.Add(new DataRun()
                         {
@@ -220,13 +217,13 @@ namespace DataRecovery.Classes
             fe.Attribute = (Attributes)( bytes[11] );
             if ( ( fe.Attribute & Attributes.ATTR_DIRECTORY ) == 0 )
             {
-                if ( fe.Name.Length == 11 )
+                if ( result.Length == 11 )
                 {
-                    fe.Name = fe.Name.Substring( 0 , 8 ).Trim() + "." + fe.Name.Substring( 8 , 3 );
+                    fe.Name = result.Trim();
                 }
             }
-            fe.DIR_FstClusLO = (UInt32)SafeConverter.ToUInt16( bytes , 26 );
-            fe.DIR_FstClusHI = (UInt32)SafeConverter.ToUInt16( bytes , 20 );
+            fe.DIR_FstClusLO = SafeConverter.ToUInt16( bytes , 26 );
+            fe.DIR_FstClusHI = SafeConverter.ToUInt16( bytes , 20 );
             try
             {
                 fe.DateCreated = FatEntity.GetDateTime( SafeConverter.ToUInt16( bytes , 16 ) , SafeConverter.ToUInt16( bytes , 14 ) );
@@ -284,8 +281,8 @@ namespace DataRecovery.Classes
             fe.Name = result.Trim();            
             fe.Attribute = (Attributes)( bytes[11] );
 
-            fe.DIR_FstClusLO = (UInt32)SafeConverter.ToUInt16(bytes, 26);
-            fe.DIR_FstClusHI = (UInt32)SafeConverter.ToUInt16(bytes, 20);
+            fe.DIR_FstClusLO = SafeConverter.ToUInt16(bytes, 26);
+            fe.DIR_FstClusHI = SafeConverter.ToUInt16(bytes, 20);
             try
             {
                 fe.DateCreated = FatEntity.GetDateTime(SafeConverter.ToUInt16(bytes, 16), SafeConverter.ToUInt16(bytes, 14)); 
@@ -333,7 +330,10 @@ namespace DataRecovery.Classes
         {
             Dictionary<UInt64, FileSystemElement> result = new Dictionary<UInt64, FileSystemElement>();
 
-            UInt32 start = (UInt32)((SectorNumber - FirstClusterSector) / SectorsInCluster);
+            // корневой каталог FAT16 лежит перед кластером 2 (RootDirSectors секторов), читаем его одним блоком
+            bool isRoot = FATType == FileSystemTypes.FAT16 && SectorNumber == RootDirectorySector;
+            uint blockBytes = (isRoot ? (uint)RootDirSectors : SectorsInCluster) * BytesPerSector;
+            UInt32 start = isRoot ? 0 : (UInt32)((SectorNumber - FirstClusterSector) / SectorsInCluster);
 
             List<UInt32> Clusters = new List<uint>();
             
@@ -341,7 +341,7 @@ namespace DataRecovery.Classes
             {
                 Clusters.Add(start);
                 UInt32 next;
-                while (FatClusters.TryGetValue(start, out next) && next < 0xFFF8)
+                while (FatClusters.TryGetValue(start, out next) && next >= 2 && next < 0xFFF7)
                 {
                     if (Clusters.Contains(next))
                     {
@@ -366,10 +366,10 @@ namespace DataRecovery.Classes
 
                 ProcessedClusters.Add(clusterId);
                 
-                ulong tmpSectorNumber = FirstClusterSector + (clusterId * SectorsInCluster); 
-                Sectors = ReadSector(Pointer, SectorsInCluster * BytesPerSector, Offset + ((Int64)tmpSectorNumber * BytesPerSector));
+                ulong tmpSectorNumber = isRoot ? RootDirectorySector : FirstClusterSector + (clusterId * SectorsInCluster); 
+                Sectors = ReadSector(Pointer, blockBytes, Offset + ((Int64)tmpSectorNumber * BytesPerSector));
 
-                for (int i = 0; i < SectorsInCluster * BytesPerSector; i += 32)
+                for (int i = 0; i < blockBytes; i += 32)
                 {
                     byte[] fatbytes = new byte[32];
                     Buffer.BlockCopy(Sectors, i, fatbytes, 0, 32);                    
@@ -398,7 +398,7 @@ namespace DataRecovery.Classes
                             byte[] fatbytesnext = new byte[32];
 
                             i += 32;
-                            if (i == BytesPerSector * SectorsInCluster)
+                            if (i == blockBytes)
                             {
                                 m++;
                                 if (m >= Clusters.Count)
@@ -544,7 +544,7 @@ namespace DataRecovery.Classes
         }
         public override Dictionary<UInt64, FileSystemElement> GetFiles()
         {
-            UInt64 StartNumber = this.FileEntryStartNumber;
+            UInt64 StartNumber = FileSystem.FileEntryStartNumber;
             var Folders = ProcessFATDirectories(RootDirectorySector, ref StartNumber, GetFileSystemElements()[RootDirectoryID]);
 
             foreach (var entity in Folders.Values)

@@ -47,7 +47,7 @@ namespace DataRecovery.Classes
 
         public void ProcessFirstSector(byte[] bytes, long offset)
         {
-            if (BytesPerSector == 0)
+            // размеры сектора и кластера всегда берутся из загрузочного сектора
             {
                 BytesPerSector = SafeConverter.ToUInt16(bytes, 11);
                 if (BytesPerSector == 0)
@@ -55,7 +55,6 @@ namespace DataRecovery.Classes
                     BytesPerSector = 512;
                 }
             }
-            if (SectorsInCluster == 0)
             {
                 SectorsInCluster = (byte)SafeConverter.ToChar(bytes, 13);
                 if (SectorsInCluster == 0)
@@ -114,7 +113,7 @@ namespace DataRecovery.Classes
 
             for (long i = 0; i < (long)FATSz && ClusterNumber < maxEntries; i++)
             {
-                byte[] ts = ReadSector(Pointer, (long)BPB_ResvdSecCnt + i * BytesPerSector, Offset + offset);
+                byte[] ts = ReadSector(Pointer, BytesPerSector, Offset + ((long)BPB_ResvdSecCnt + i) * BytesPerSector);
                 if (FATType == FileSystemTypes.FAT16 && ts.Length != 0)
                 {
                     for (int j = 0; j < BytesPerSector && ClusterNumber < maxEntries; j += 2)
@@ -188,7 +187,7 @@ namespace DataRecovery.Classes
                 run.Length = 1;
                 for (int i = 1; i < FClusters.Count; i++)
                 {
-                    if (run.StartCluster + run.Length + 1 != FClusters[i])
+                    if (run.StartCluster + run.Length != FClusters[i])
                     {
                         DList.Add(new DataRun() { Length = run.Length, StartCluster = run.StartCluster });
                         run = new DataRun();
@@ -217,9 +216,9 @@ namespace DataRecovery.Classes
 
             Fat.Attribute = (Attributes)SafeConverter.ToChar(bytes, 11);
 
-            if ((Fat.Attribute & Attributes.ATTR_DIRECTORY) == 0 && Fat.FileSize == 0 && Fat.Name.Length == 11)
+            if ((Fat.Attribute & Attributes.ATTR_DIRECTORY) == 0 && Fat.FileSize == 0 && name.Length == 11)
             {
-                Fat.Name = (Fat.Name.Substring(0, 8).Trim() + "." + Fat.Name.Substring(8, 3));
+                Fat.Name = (name.Substring(0, 8).Trim() + "." + name.Substring(8, 3).Trim()).TrimEnd('.');
             }
             Fat.DIR_FstClusLO = SafeConverter.ToUInt16(bytes, 26);
             Fat.DIR_FstClusHI = SafeConverter.ToUInt16(bytes, 20);

@@ -367,7 +367,7 @@ namespace DataRecovery.Classes
 
                 if (fileSystem == null && stringBytes.Contains("FAT"))
                 {
-                    fileSystem = new FAT32() { Offset = offset };
+                    fileSystem = new FAT32() { Offset = offset, Pointer = handle };
                     ((FAT32)fileSystem).ProcessFirstSector(bootSectorBytes, offset);
                 }
                 //
@@ -382,7 +382,8 @@ namespace DataRecovery.Classes
 
                 if (fileSystem == null && stringBytes.Contains("FAT"))
                 {
-                    fileSystem = new FAT16() { Offset = offset };
+                    fileSystem = new FAT16() { Offset = offset, Pointer = handle };
+                    ((FAT16)fileSystem).ProcessFirstSector(bootSectorBytes, offset);
                 }
 
                 // Bytes 3 to 6 hold the NTFS OEM name; it is tested last.

@@ -225,12 +225,11 @@ namespace DataRecovery.Classes
                 {
                     string path = "";
 
-                    ulong systemDirectoryID = 555;
-                    ulong lostDirectoryID = 333;
-                    // Walks up by ParentDirectoryID until it reaches 0 or one of the two stop IDs,
-                    // prepending each ancestor name; the element's own name is not included. A
-                    // parent cycle that avoids these stops never ends.
-                    for (ulong parentDirectoryID = ParentDirectoryID; parentDirectoryID != systemDirectoryID && parentDirectoryID != lostDirectoryID && parentDirectoryID != 0; parentDirectoryID = fileSystem.GetFileSystemElements()[parentDirectoryID].ParentDirectoryID)
+                    // Walks up by ParentDirectoryID until it reaches 0 or one of the fixed folders
+                    // (Root, Lost Files, Meta Files, Raw Files), prepending each ancestor name; the
+                    // element's own name is not included. A parent cycle that avoids these stops
+                    // never ends.
+                    for (ulong parentDirectoryID = ParentDirectoryID; parentDirectoryID != 0 && parentDirectoryID != fileSystem.RootDirectoryID && parentDirectoryID != FileSystem.LostDirectoryID && parentDirectoryID != FileSystem.MetaDirectoryID && parentDirectoryID != FileSystem.RawDirectoryID; parentDirectoryID = fileSystem.GetFileSystemElements()[parentDirectoryID].ParentDirectoryID)
                     {
                         // A missing ancestor ends the walk with the partial path built so far.
                         if (!fileSystem.GetFileSystemElements().ContainsKey(parentDirectoryID))

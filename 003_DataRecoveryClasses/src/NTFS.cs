@@ -53,6 +53,14 @@ namespace DataRecovery.Classes
                 sig++;
             if (sig > 3 && Data.Length >= 22 + offset)
             {
+                // Update sequence array: the last two bytes of each 512-byte block of the record
+                // hold the sequence number; the real bytes are kept in the array at offset 4.
+                int usa = Data.ToUInt16(4 + offset), usaCount = Data.ToUInt16(6 + offset);
+                for (int k = 1; k < usaCount && k <= 2 && usa + 2 * k + 1 < 1024 && offset + k * 512 <= Data.Length; k++)
+                {
+                    Data[offset + k * 512 - 2] = Data[offset + usa + 2 * k];
+                    Data[offset + k * 512 - 1] = Data[offset + usa + 2 * k + 1];
+                }
                 NTFS_FileRecord FR = new NTFS_FileRecord();
                 FR.Flags = Data.ToUInt16(22+ offset);
                 // Header flags: bit 0 means in use, bit 1 means directory. So 0x2 is a deleted
@@ -111,6 +119,9 @@ namespace DataRecovery.Classes
                                 break;
                             // $DATA
                             case 0x80:
+                                // named streams (e.g. Zone.Identifier) are not the file's data
+                                if (ATI.NameLength != 0)
+                                    break;
                                 if (ATI.NonResFlag == 1) // value is stored in data runs
                                 {
                                     ATI.OffsetDataRuns = Data.ToUInt16((int)(ATP + 32));
@@ -212,10 +223,10 @@ namespace DataRecovery.Classes
             switch (length)
             {
                 case 1:
-                    value = bytes.ToChar((int)offset);
+                    value = bytes[offset];
                     break;
                 case 2:
-                    value = (ulong)bytes.ToInt16((int)offset);
+                    value = bytes.ToUInt16((int)offset);
                     break;
                 case 3:
                     // Three bytes are read as a 32-bit word and the top byte is dropped by
@@ -224,7 +235,7 @@ namespace DataRecovery.Classes
                     value = (uint)value >> 8;
                     break;
                 case 4:
-                    value = (ulong)bytes.ToInt32((int)offset);
+                    value = bytes.ToUInt32((int)offset);
                     break;
             }
             return value;
@@ -267,6 +278,7 @@ namespace DataRecovery.Classes
         public List<DataRun> ProcessDataRuns(byte[] bytes, uint offset)
         {
             List<DataRun> dataruns = new List<DataRun>();
+            uint recordEnd = offset / 1024 * 1024 + 1024;
             byte data = (byte)bytes.ToChar((int)offset);
             byte length = 0;
             byte location = 0;
@@ -292,7 +304,7 @@ namespace DataRecovery.Classes
                 dataruns.Add(new DataRun { Length = (uint)size, StartCluster = (uint)startCluster });
                 // Stops at the end of a 1024-byte record so a bad run list cannot walk the rest of
                 // the buffer.
-                if (offset >= 1024)
+                if (offset >= recordEnd)
                     break;
                 data = (byte)bytes.ToChar((int)offset);
             }
@@ -495,9 +507,8 @@ namespace DataRecovery.Classes
             foreach (var file in GetFileSystemElements())
             {
                 parent = file.Value.ParentDirectoryID;
-                // Files at root level, or with no parent, are moved to LostDirectoryID. Folders
-                // stay at root.
-                if (parent == 0 || parent == RootDirectoryID)
+                // Files with no parent are moved to LostDirectoryID.
+                if (parent == 0)
                 {
                     if (file.Value.IsFile)
                         file.Value.ParentDirectoryID = LostDirectoryID;
@@ -642,9 +653,7 @@ namespace DataRecovery.Classes
         internal override void Init(byte[] bytes)
         {
 
-            // Values already set by the caller are kept; the boot sector fields are only used when
-            // they are zero.
-            if (BytesPerSector == 0)
+            // Sector and cluster sizes always come from the boot sector.
             {
                 BytesPerSector = bytes.ToUInt16(11);
                 if (BytesPerSector == 0)
@@ -652,7 +661,6 @@ namespace DataRecovery.Classes
                     BytesPerSector = 512;
                 }
             }
-            if (SectorsInCluster == 0)
             {
                 SectorsInCluster = (byte)bytes.ToChar(13);
                 if (SectorsInCluster == 0)

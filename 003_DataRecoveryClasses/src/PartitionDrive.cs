@@ -2,8 +2,6 @@ using System;
 using System.Management;
 using System.ComponentModel;
 using System.Collections.Generic;
-using DataRecovery.Classes.FAT;
-using DataRecovery.Classes.NTFS;
 
 namespace DataRecovery.Classes
 {

@@ -11,7 +11,7 @@ public static class SafeConverter
     /// <param name="value">The array must not be null and the array's length minus startindex must be greater than or equal to 2. Otherwise return a 0.</param>
     /// <param name="startindex">The position where we want to convert the value</param>
     /// <returns>Result of the conversion.</returns>
-    public static UInt16 ToUInt16(byte[] value, int startindex)
+    public static UInt16 ToUInt16(this byte[] value, int startindex)
     {
         UInt16 res = 0;
         try
@@ -32,7 +32,7 @@ public static class SafeConverter
     /// <param name="value">The array must not be null and the array's length minus startindex must be greater than or equal to 4. Otherwise return a 0.</param>
     /// <param name="startindex">The position where we want to convert the value</param>
     /// <returns>Result of the conversion.</returns>
-    public static UInt32 ToUInt32(byte[] value, int startindex)
+    public static UInt32 ToUInt32(this byte[] value, int startindex)
     {
         UInt32 res = 0;
         try
@@ -53,7 +53,7 @@ public static class SafeConverter
     /// <param name="value">The array must not be null and the array's length minus startindex must be greater than or equal to 8. Otherwise return a 0.</param>
     /// <param name="startindex">The position where we want to convert the value</param>
     /// <returns>Result of the conversion.</returns>
-    public static UInt64 ToUInt64(byte[] value, int startindex)
+    public static UInt64 ToUInt64(this byte[] value, int startindex)
     {
         UInt64 res = 0;
         try
@@ -74,7 +74,7 @@ public static class SafeConverter
     /// <param name="value">The array must not be null and the array's length minus startindex must be greater than or equal to 2. Otherwise return a 0.</param>
     /// <param name="startindex">The position where we want to convert the value</param>
     /// <returns>Result of the conversion.</returns>
-    public static Int16 ToInt16(byte[] value, int startindex)
+    public static Int16 ToInt16(this byte[] value, int startindex)
     {
         Int16 res = 0;
         try
@@ -95,7 +95,7 @@ public static class SafeConverter
     /// <param name="value">The array must not be null and the array's length minus startindex must be greater than or equal to 4. Otherwise return a 0.</param>
     /// <param name="startindex">The position where we want to convert the value</param>
     /// <returns>Result of the conversion.</returns>
-    public static Int32 ToInt32(byte[] value, int startindex)
+    public static Int32 ToInt32(this byte[] value, int startindex)
     {
         Int32 res = 0;
         try
@@ -115,7 +115,7 @@ public static class SafeConverter
     /// <param name="value">The array must not be null and the array's length minus startindex must be greater than or equal to 8. Otherwise return a 0.</param>
     /// <param name="startindex">The position where we want to convert the value</param>
     /// <returns>Result of the conversion.</returns>
-    public static Int64 ToInt64(byte[] value, int startindex)
+    public static Int64 ToInt64(this byte[] value, int startindex)
     {
         Int64 res = 0;
         try
@@ -135,7 +135,7 @@ public static class SafeConverter
     /// <param name="value">The array must not be null and the array's length minus startindex must be greater than or equal to 2. Otherwise return a 0.</param>
     /// <param name="startindex">The position where we want to convert the value</param>
     /// <returns>Result of the conversion.</returns>
-    public static char ToChar(byte[] value, int startindex)
+    public static char ToChar(this byte[] value, int startindex)
     {
         // Unlike the numeric converters, a failed read here returns a space rather than 0. Two
         // bytes are read as one UTF-16 code unit.

@@ -53,6 +53,9 @@ namespace DataRecovery.Classes
 
             if (_signatures == null)
             {
+                // The list is loaded first if nobody has loaded it yet.
+                if (Signatures.SignaturesList == null)
+                    Signatures.LoadSignatures();
                 _signatures = Signatures.SignaturesList;
             }
 

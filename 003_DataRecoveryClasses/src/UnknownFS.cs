@@ -33,8 +33,7 @@ namespace DataRecovery.Classes
                 isRecoverFileCanceled = false;
                 RecoveredProgress = 0;
 
-                // restorablesize limits what reaches the memory stream; the sector count and the
-                // file output follow the full FI.Size.
+                // restorablesize bounds the sectors read; both outputs get whole 100-sector chunks.
                 long restorablesize = size > 0 ? Math.Min(size, FI.Size) : FI.Size;
                 bool useMemoryStream = string.IsNullOrEmpty(Path);
                 BinaryWriter bw = null;
@@ -47,7 +46,7 @@ namespace DataRecovery.Classes
                 byte[] data;
                 // Reads 100 sectors at a time; the last read is cut to the bytes left in the file.
                 int bts = (int)BytesPerSector * 100;
-                long restorablesectors = (FI.Size + (int)BytesPerSector - 1) / (int)BytesPerSector;
+                long restorablesectors = (restorablesize - 1) / (int)BytesPerSector + 1;
                 for (long s = (long)(FI.FirstFileSector) + sectorsOffset;
                     s < (long)(FI.FirstFileSector) + sectorsOffset + restorablesectors; s += 100)
                 {

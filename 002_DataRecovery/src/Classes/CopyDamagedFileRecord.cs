@@ -18,24 +18,24 @@ namespace DataRecovery.Classes
         public string Error { get; set; }
 
         /// <summary>
-        /// Returns target followed by Path with everything through its first colon removed, ending
-        /// in a separator. For example, target D:\Out and Path C:\Docs give D:\Out\Docs\. A Path
-        /// without a colon adds nothing, so only target comes back.
+        /// Returns target followed by Path without its root, ending in a separator. For example,
+        /// target D:\Out and Path C:\Docs give D:\Out\Docs\; target /tmp/out and Path /home/docs
+        /// give /tmp/out/home/docs/.
         /// </summary>
         public string GetNewPath(string target)
         {
             string result = "";
             if (!string.IsNullOrEmpty(target))
             {
-                result += target;
                 if (target[target.Length - 1] != System.IO.Path.DirectorySeparatorChar)
                 {
                     target = target + System.IO.Path.DirectorySeparatorChar.ToString();
                 }
+                result += target;
             }
-            if (!string.IsNullOrEmpty(this.Path) && this.Path.IndexOf(":") > -1)
+            if (!string.IsNullOrEmpty(this.Path))
             {
-                string relative = this.Path.Remove(0, this.Path.IndexOf(":") + 1);
+                string relative = this.Path.Remove(0, System.IO.Path.GetPathRoot(this.Path).Length);
                 if (!string.IsNullOrEmpty(relative))
                 {
                     if (relative[relative.Length - 1] != System.IO.Path.DirectorySeparatorChar)

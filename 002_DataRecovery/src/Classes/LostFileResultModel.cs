@@ -150,13 +150,11 @@ namespace DataRecovery.Classes
                 {
                     FileSystemElement element = parentNode.Drive.fileSystem.GetFileSystemElements()[reference];
                     bool isEmpty = (element.Files.Count == 0) && (element.Folders.Count == 0);
-                    // A folder is skipped when it has no files to show under the current filter,
-                    // or when it is deleted yet still has children. The root, lost, meta and raw
-                    // directories are skipped only while empty.
+                    // A folder is skipped when it has no files to show under the current filter.
+                    // The root, lost, meta and raw directories are skipped only while empty.
                     if ((this.showExistinFiles && (element.TotalFiles == 0))
                         || (!this.showExistinFiles && (element.TotalDeletedFiles == 0))
                         || ((element.TotalDeletedFiles <= 0) && !this.showExistinFiles)
-                        || (element.IsDeleted && ((element.Folders.Count > 0) || (element.Files.Count > 0)))
                         || ((element.FileReference == parentNode.Drive.fileSystem.RootDirectoryID) && isEmpty)
                         || ((element.FileReference == FileSystem.LostDirectoryID) && isEmpty)
                         || ((element.FileReference == FileSystem.MetaDirectoryID) && isEmpty)

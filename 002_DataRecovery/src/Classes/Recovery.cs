@@ -1,7 +1,6 @@
 namespace DataRecovery.Classes
 {
     using DataRecovery.Forms;
-    using DataRecovery.Forms.Recovery;
     using System.Collections.Generic;
     using System.Windows.Forms;
 

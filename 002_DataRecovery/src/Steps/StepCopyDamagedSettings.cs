@@ -114,7 +114,8 @@ namespace DataRecovery.Steps
                        {
                            Name = p.Name,
                            Pause = (int) nudPause.Value,
-                           RetryCount = (int) nudRetryCount.Value
+                           RetryCount = (int) nudRetryCount.Value,
+                           SkipBlockCount = p.SkipBlockCount
                        };
         }
 

@@ -146,7 +146,6 @@ namespace DataRecovery.Steps
 			this.btnWindow.Name = "btnWindow";
 			this.btnWindow.Size = new System.Drawing.Size(64, 29);
 			this.btnWindow.Text = "Window";
-			this.btnWindow.Visible = false;
 			// 
 			// btnHexView
 			// 

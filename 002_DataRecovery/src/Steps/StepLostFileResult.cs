@@ -156,9 +156,15 @@ namespace DataRecovery.Steps
 			btnHexView.Enabled = false;
 			btnStatistic.Enabled = false;
 		}
+		/// <summary>
+		/// Moving on before anything was recovered is confirmed first.
+		/// </summary>
 		void StepLostFileResult_BeforeStepChange(CommonLibrary.Components.Steps.ucStep step, bool next, ref bool cancel)
 		{
-
+			if (next && !Recovery.isRecovered && MessageBox.Show(this, CommonLibrary.Strings.MESSAGE_NORESTORING, CommonLibrary.Strings.MESSAGE_TITLE_CONFIRMATION, MessageBoxButtons.YesNo, MessageBoxIcon.Question) != DialogResult.Yes)
+			{
+				cancel = true;
+			}
 		}
 		
 		void StepLostFileResult_Disposed(object sender, EventArgs e)
@@ -174,7 +180,7 @@ namespace DataRecovery.Steps
 			if (!e.Node.IsSelected)
 			{
 				LostFileResultNode node = e.Node.Tag as LostFileResultNode;
-				if (node != null && node.Drive != null && node.Drive.FileSystem != null)
+				if (node != null && node.Drive != null && node.Drive.fileSystem != null)
 				{
 					FileSystemElement fse = node.Drive.fileSystem.GetFileSystemElement(node.Reference);
 					if (fse != null && fse.IsDeleted) e.TextColor = Color.FromArgb(203, 3, 1);
@@ -296,7 +302,12 @@ namespace DataRecovery.Steps
 		}
 		private void btnStatistic_Click(object sender, EventArgs e)
 		{
-
+			LostFileResultNode node = GetLostFileResultNode();
+			if (node != null && node.Drive != null && node.Drive.fileSystem != null)
+			{
+				using (DataRecovery.Components.Statistic.frmStatistic frm = new DataRecovery.Components.Statistic.frmStatistic(node.Drive))
+					frm.ShowDialog(this);
+			}
 		}
 		/// <summary>
 		/// Flips the setting, saves it, then rebuilds the tree so the filter takes effect at once.

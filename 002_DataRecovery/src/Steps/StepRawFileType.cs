@@ -4,7 +4,7 @@ using CommonLibrary.Components.Explorer.Tree.NodeControls;
 using CommonLibrary.Components.Steps;
 using CommonLibrary.Helpers;
 using DataRecovery.Classes;
-using DataRecovery.Classes.Signatures;
+using static DataRecovery.Classes.Signatures;
 using System;
 using System.Collections.Generic;
 using System.ComponentModel;

@@ -445,7 +445,6 @@ namespace DataRecovery.Components.HexControl
             this.hexBoxView.CurrentLineChanged += new System.EventHandler(this.hexBoxView_CurrentLineChanged);
             this.hexBoxView.CurrentLineChangedM += new System.EventHandler(this.hexBoxView_CurrentLineChangedM);
             this.hexBoxView.CurrentPositionInLineChanged += new System.EventHandler(this.hexBoxView_CurrentPositionInLineChanged);
-            this.hexBoxView.KeyDown += new System.Windows.Forms.KeyEventHandler(this.hexBoxView_KeyUp);
             this.hexBoxView.KeyUp += new System.Windows.Forms.KeyEventHandler(this.hexBoxView_KeyUp);
             // 
             // ucHorizontalSeparator2

@@ -352,7 +352,7 @@ namespace DataRecovery.Components.HexControl
         }
 
         /// <summary>
-        /// Attached to both KeyDown and KeyUp of hexBoxView. F3 opens Find and F4 opens Find next.
+        /// Attached to KeyUp of hexBoxView. F3 opens Find and F4 opens Find next.
         /// </summary>
         private void hexBoxView_KeyUp(object sender, KeyEventArgs e)
         {

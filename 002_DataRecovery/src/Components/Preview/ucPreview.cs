@@ -29,6 +29,30 @@ namespace DataRecovery.Components.Preview
             previewFile = new ucPreviewFile();
             previewFile.Dock = System.Windows.Forms.DockStyle.Fill;
             bpPreviewContainer.Controls.Add(previewFile);
+            AddButtons();
+        }
+
+        /// <summary>
+        /// The preview's own buttons under the content: recover this element, open it in the hex
+        /// viewer.
+        /// </summary>
+        private void AddButtons()
+        {
+            FlowLayoutPanel buttons = new FlowLayoutPanel();
+            buttons.Dock = DockStyle.Bottom;
+            buttons.AutoSize = true;
+            Button btnRecovery = new Button();
+            btnRecovery.AutoSize = true;
+            btnRecovery.Text = string.Format(Strings.PREVIEW_BTNRECOVERY, "");
+            btnRecovery.Click += new EventHandler(btnRecovery_Click);
+            btnRecovery.Paint += new PaintEventHandler(btnRecovery_Paint);
+            Button btnHexView = new Button();
+            btnHexView.AutoSize = true;
+            btnHexView.Text = Strings.PREVIEW_BTNHEXVIEW;
+            btnHexView.Click += new EventHandler(btnHexView_Click);
+            buttons.Controls.Add(btnRecovery);
+            buttons.Controls.Add(btnHexView);
+            bpPreviewContainer.Controls.Add(buttons);
         }
 
         private void btnRecovery_Click(object sender, EventArgs e)

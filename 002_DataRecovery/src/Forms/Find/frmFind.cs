@@ -5,6 +5,7 @@ using DataRecovery.Classes;
 using CommonLibrary;
 using System.Collections.Generic;
 using System.Text.RegularExpressions;
+using Enums = DataRecovery.Classes.Enums;
 
 
 namespace DataRecovery.Forms.Find
@@ -344,22 +345,22 @@ namespace DataRecovery.Forms.Find
             bool returned = true;
             if (checkBoxArch.Checked)
             {
-                returned = (attr & Enums.Attributes.ARCHIVE) != 0;
+                returned = (attr & Enums.Attributes.ATTR_ARCHIVE) != 0;
                 if (!returned) return false;
             }
             if (checkBoxHidden.Checked)
             {
-                returned = (attr & Enums.Attributes.HIDDEN) != 0;
+                returned = (attr & Enums.Attributes.ATTR_HIDDEN) != 0;
                 if (!returned) return false;
             }
             if (checkBoxOnlyread.Checked)
             {
-                returned = (attr & Enums.Attributes.READONLY) != 0;
+                returned = (attr & Enums.Attributes.ATTR_READ_ONLY) != 0;
                 if (!returned) return false;
             }
             if (checkBoxSystem.Checked)
             {
-                returned = (attr & Enums.Attributes.SYSTEM) != 0;
+                returned = (attr & Enums.Attributes.ATTR_SYSTEM) != 0;
                 if (!returned) return false;
             }
             return returned;

@@ -11,6 +11,7 @@ namespace CommonLibrary.Components.Explorer.Tree
         None = 0,
         Horizontal = 1,
         Vertical = 2,
-        HorizontalAndVertical = 3
+        HorizontalAndVertical = 3,
+        HorizontalLine = Horizontal
     }
 }

@@ -1,0 +1,61 @@
+using System;
+using System.Collections.Generic;
+using System.Threading;
+using System.Windows.Forms;
+using CommonLibrary.BaseClasses;
+using CommonLibrary.Translator;
+
+namespace CommonLibrary.Forms
+{
+    /// <summary>
+    /// First-start picker of the interface language. The texts are read through Language.Translate
+    /// rather than the Strings class, because Strings translates all its fields once on first use:
+    /// touching it here would fix the whole session to the language in force before the choice.
+    /// </summary>
+    public partial class LanguageForm : Form
+    {
+        private List<string> languages;
+
+        public LanguageForm()
+        {
+            InitializeComponent();
+            Text = Language.Translate("Interface language", "LANGUAGE_TITLE");
+            btnOk.Text = Language.Translate("&Ok", "BUTTON_OK");
+
+            languages = Language.GetInstance().GetLanguages();
+            string current = BaseSettings<LanguageSettings>.GetSettings().InterfaceLanguage;
+            // Before any choice the language of the system is offered when a file exists for it.
+            if (!languages.Exists(l => l.Equals(current, StringComparison.OrdinalIgnoreCase)))
+                current = Thread.CurrentThread.CurrentUICulture.TwoLetterISOLanguageName;
+            foreach (string lng in languages)
+            {
+                imageList.Images.Add(lng, Language.GetFlag(lng));
+                ListViewItem item = lvLanguages.Items.Add(Language.GetLanguageNativeName(lng), lng);
+                item.Tag = lng;
+                if (lng.Equals(current, StringComparison.OrdinalIgnoreCase))
+                    item.Selected = true;
+            }
+            if (lvLanguages.SelectedItems.Count == 0 && lvLanguages.Items.Count > 0)
+                lvLanguages.Items[0].Selected = true;
+        }
+
+        /// <summary>
+        /// Stores the selected language; closing the window without OK keeps the stored one.
+        /// </summary>
+        private void btnOk_Click(object sender, EventArgs e)
+        {
+            if (lvLanguages.SelectedItems.Count > 0)
+            {
+                BaseSettings<LanguageSettings>.GetSettings().InterfaceLanguage = (string)lvLanguages.SelectedItems[0].Tag;
+                BaseSettings<LanguageSettings>.GetSettings().Save();
+            }
+            DialogResult = DialogResult.OK;
+            Close();
+        }
+
+        private void lvLanguages_DoubleClick(object sender, EventArgs e)
+        {
+            btnOk_Click(sender, e);
+        }
+    }
+}

@@ -1,0 +1,149 @@
+using System;
+using System.ComponentModel;
+using System.IO;
+using System.Windows.Forms;
+using CommonLibrary.BaseClasses;
+using CommonLibrary.Classes;
+using CommonLibrary.Helpers;
+using CommonLibrary.Translator;
+using Microsoft.Win32;
+using Xunit;
+
+namespace DataRecovery.Tests
+{
+    public class CommonLibraryTests
+    {
+        public class RoundTripSettings : BaseSettings<RoundTripSettings>
+        {
+            public const string SubKey = "CommonLibraryTests";
+
+            // Under the test runner the entry assembly may be missing, which leaves
+            // ProgrammInfo.RegistryKey null and the settings unstored: then use a fixed root.
+            public RoundTripSettings() : base(SubKey)
+            {
+                if (registryKey == null) Init(@"Software\" + Constants.FirmNameShort + @"\Tests", SubKey);
+            }
+
+            [DefaultValue("none")]
+            public string Text { get; set; }
+
+            [DefaultValue(1)]
+            public int Number { get; set; }
+
+            [DefaultValue(false)]
+            public bool Flag { get; set; }
+
+            [DefaultValue(0)]
+            public long Ticks { get; set; }
+        }
+
+        [Fact]
+        public void LeftDaysCountsDownAndExpires()
+        {
+            long saved = Limitation.sd;
+            try
+            {
+                Limitation.sd = DateTime.Now.AddDays(-10.5).Ticks;
+                Assert.Equal(20, Limitation.LeftDays);
+                Limitation.sd = DateTime.Now.AddDays(-31).Ticks;
+                Assert.Equal(0, Limitation.LeftDays);
+                // A start date after now (clock turned back) counts as expired.
+                Limitation.sd = DateTime.Now.AddDays(2).Ticks;
+                Assert.Equal(0, Limitation.LeftDays);
+            }
+            finally
+            {
+                Limitation.sd = saved;
+            }
+        }
+
+        [Fact]
+        public void SizeToStrPicksUnit()
+        {
+            Assert.Equal("65536 Byte(s)", Limitation.ls.SizeToStr(Utils.SizeIn.Bytes));
+            Assert.Equal("64 Kb", Utils.SizeToStr(Limitation.ls));
+            Assert.Equal(string.Format("{0} Mb", 1.5), Utils.SizeToStr(new long?(3L * 512 * 1024), 0));
+            Assert.Equal("3 Gb", (3L << 30).SizeToStr());
+            Assert.Equal("1023 Byte(s)", 1023L.SizeToStr());
+            Assert.Equal("", Utils.SizeToStr(null));
+        }
+
+        [Fact]
+        public void RemoveSpecialCharactersKeepsDotsAndNeverGivesNull()
+        {
+            Assert.Equal("a b.txt", Utils.RemoveSpecialCharacters("a\0 b:.txt"));
+            Assert.Equal("", Utils.RemoveSpecialCharacters(null));
+        }
+
+        [Fact]
+        public void ExtensionsFallIntoCategories()
+        {
+            Assert.Equal("Images", ".JPG".GetDescription().Category);
+            Assert.Equal("Documents", ExtensionsHelper.GetDescription("pdf").Category);
+            ExtensionsHelper.FileDescription other = ExtensionsHelper.GetDescription(null);
+            Assert.Equal("Other", other.Category);
+            Assert.Same(other, "".GetDescription());
+            Assert.NotNull(other.ico);
+        }
+
+        [Fact]
+        public void TranslationComesFromLanguagesFolder()
+        {
+            LanguageSettings settings = BaseSettings<LanguageSettings>.GetSettings();
+            string savedLanguage = settings.InterfaceLanguage;
+            string folder = Path.Combine(Application.StartupPath, "Languages");
+            bool createdFolder = !Directory.Exists(folder);
+            string file = Path.Combine(folder, "xq.txt");
+            try
+            {
+                Directory.CreateDirectory(folder);
+                File.WriteAllText(file, "# test\nTEST_GREETING=Hallo\\nWelt\n");
+                settings.InterfaceLanguage = "xq";
+                Assert.Equal("Hallo\nWelt", Language.Translate("Hello", "TEST_GREETING"));
+                Assert.Equal("Missing", Language.Translate("Missing", "TEST_MISSING"));
+                Assert.Contains("xq", Language.GetInstance().GetLanguages());
+                settings.InterfaceLanguage = "en";
+                Assert.Equal("Hello", Language.Translate("Hello", "TEST_GREETING"));
+            }
+            finally
+            {
+                settings.InterfaceLanguage = savedLanguage;
+                File.Delete(file);
+                if (createdFolder) Directory.Delete(folder);
+            }
+        }
+
+        [Fact]
+        public void SettingsSurviveSaveAndLoad()
+        {
+            RoundTripSettings first = new RoundTripSettings();
+            try
+            {
+                Assert.NotNull(first.registryKey);
+                Assert.Equal("none", first.Text);
+                first.Text = "saved text";
+                first.Number = 42;
+                first.Flag = true;
+                first.Ticks = DateTime.Now.Ticks;
+                first.Save();
+
+                RoundTripSettings second = new RoundTripSettings();
+                Assert.Equal("saved text", second.Text);
+                Assert.Equal(42, second.Number);
+                Assert.True(second.Flag);
+                Assert.Equal(first.Ticks, second.Ticks);
+            }
+            finally
+            {
+                Registry.CurrentUser.DeleteSubKeyTree(first.registryKey.Name.Substring(Registry.CurrentUser.Name.Length + 1), false);
+            }
+        }
+
+        [Fact]
+        public void FlagResourcesLoad()
+        {
+            Assert.NotNull(Language.GetFlag("en"));
+            Assert.NotNull(Language.GetFlag(null));
+        }
+    }
+}

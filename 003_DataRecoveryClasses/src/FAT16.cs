@@ -219,7 +219,7 @@ namespace DataRecovery.Classes
             {
                 if ( result.Length == 11 )
                 {
-                    fe.Name = result.Trim();
+                    fe.Name = ( result.Substring( 0 , 8 ).Trim() + "." + result.Substring( 8 , 3 ).Trim() ).TrimEnd( '.' );
                 }
             }
             fe.DIR_FstClusLO = SafeConverter.ToUInt16( bytes , 26 );

@@ -53,8 +53,8 @@ namespace DataRecovery.Classes
                 sig++;
             if (sig > 3 && Data.Length >= 22 + offset)
             {
-                // Update sequence array: the last two bytes of each 512-byte block of the record
-                // hold the sequence number; the real bytes are kept in the array at offset 4.
+                // Update sequence array (offset at byte 4, count at byte 6): the last two bytes of
+                // each 512-byte block hold the sequence number; the array keeps the real ones.
                 int usa = Data.ToUInt16(4 + offset), usaCount = Data.ToUInt16(6 + offset);
                 for (int k = 1; k < usaCount && k <= 2 && usa + 2 * k + 1 < 1024 && offset + k * 512 <= Data.Length; k++)
                 {

@@ -3,7 +3,8 @@
 // the environment variable DATARECOVERY_DISKS (paths separated by ':') is a Win32_DiskDrive whose
 // Name is the image path; the partitions of its MBR (primaries and the extended chain) are
 // Win32_DiskPartition; each partition whose boot sector names FAT or NTFS has a
-// Win32_LogicalDisk. Every value is read from the image.
+// Win32_LogicalDisk. Every value is read from the image; InstallDate is null, as the
+// callers' Convert.ToDateTime needs.
 using System.Collections;
 using System.Collections.Generic;
 using System.IO;
@@ -238,6 +239,7 @@ namespace System.Management
             disk.Add("Capabilities", new ushort[] { 3, 4 });
             disk.Add("CapabilityDescriptions", new string[] { "Random Access", "Supports Writing" });
             disk.Add("Status", "OK");
+            disk.Add("InstallDate", null);
 
             for (int k = 0; k < entries.Count; k++)
             {
@@ -261,6 +263,7 @@ namespace System.Management
                 partition.Add("BootPartition", entry[0] == 0x80);
                 partition.Add("PrimaryPartition", entries[k].Key == 0);
                 partition.Add("HiddenSectors", (uint)startSector);
+                partition.Add("InstallDate", null);
                 disk.Related.Add(partition);
 
                 ManagementObject logical = ReadLogicalDisk(ReadSector(stream, startSector * SectorSize), sectors * SectorSize, ref letter);
@@ -306,6 +309,7 @@ namespace System.Management
             logical.Add("Size", size);
             logical.Add("DriveType", 3u);
             logical.Add("MediaType", 12u);
+            logical.Add("InstallDate", null);
             return logical;
         }
 

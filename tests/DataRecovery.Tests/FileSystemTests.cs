@@ -65,8 +65,8 @@ public class FileSystemTests : IClassFixture<DiskImagesFixture>
         return FileSystem.GetFileSystem(drive.GetPath(), (long)drive.StartingOffset, (long)drive.Size, fullScan);
     }
 
-    // Every expected file is listed once under its folder path, deleted or not as expected, and
-    // recovers byte for byte into a file.
+    // Every expected file is listed once under Root and its folder path, deleted or not as
+    // expected, and recovers byte for byte into a file.
     private void AssertFiles(FileSystem fs, params (string path, string name, string payload, bool deleted)[] expected)
     {
         List<FileSystemElement> files = fs.GetFiles().Values.Where(e => e.IsFile).ToList();
@@ -77,6 +77,10 @@ public class FileSystemTests : IClassFixture<DiskImagesFixture>
                 && string.Equals(e.GetPath(fs), path, StringComparison.OrdinalIgnoreCase)).ToList();
             Assert.True(found.Count == 1, file.path + file.name + " listed " + found.Count + " times");
             Assert.Equal(file.deleted, found[0].IsDeleted);
+            ulong top = found[0].ParentDirectoryID;
+            while (top > FileSystem.RawDirectoryID)
+                top = fs.GetFileSystemElement(top).ParentDirectoryID;
+            Assert.True(top == fs.RootDirectoryID, file.name + " is not under Root");
             string target = Path.Combine(images.Folder, Guid.NewGuid().ToString("N"));
             fs.RecoverFile(found[0], target, out MemoryStream unused);
             Assert.True(images.Payload(file.payload).SequenceEqual(File.ReadAllBytes(target)), file.name + " recovered differently");

@@ -67,32 +67,32 @@ namespace DataRecovery.Steps
             // clmName
             // 
             this.clmName.Text = "File Name";
-            this.clmName.Width = 160;
+            this.clmName.Width = 130;
             // 
             // clmPath
             // 
             this.clmPath.Text = "Path";
-            this.clmPath.Width = 240;
+            this.clmPath.Width = 180;
             // 
             // clmSize
             // 
             this.clmSize.Text = "Size";
-            this.clmSize.Width = 80;
+            this.clmSize.Width = 70;
             // 
             // clmStatus
             // 
             this.clmStatus.Text = "Status";
-            this.clmStatus.Width = 120;
+            this.clmStatus.Width = 100;
             // 
             // clmProgress
             // 
             this.clmProgress.Text = "Percent";
-            this.clmProgress.Width = 60;
+            this.clmProgress.Width = 50;
             // 
             // clmBadSectors
             // 
             this.clmBadSectors.Text = "Bad Sectors";
-            this.clmBadSectors.Width = 80;
+            this.clmBadSectors.Width = 70;
             // 
             // pnlBottom
             // 

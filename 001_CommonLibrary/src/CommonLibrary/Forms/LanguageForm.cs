@@ -1,6 +1,5 @@
 using System;
 using System.Collections.Generic;
-using System.Threading;
 using System.Windows.Forms;
 using CommonLibrary.BaseClasses;
 using CommonLibrary.Translator;
@@ -24,9 +23,6 @@ namespace CommonLibrary.Forms
 
             languages = Language.GetInstance().GetLanguages();
             string current = BaseSettings<LanguageSettings>.GetSettings().InterfaceLanguage;
-            // Before any choice the language of the system is offered when a file exists for it.
-            if (!languages.Exists(l => l.Equals(current, StringComparison.OrdinalIgnoreCase)))
-                current = Thread.CurrentThread.CurrentUICulture.TwoLetterISOLanguageName;
             foreach (string lng in languages)
             {
                 imageList.Images.Add(lng, Language.GetFlag(lng));

@@ -48,7 +48,7 @@ namespace CommonLibrary.Forms
             this.pPage.Dock = System.Windows.Forms.DockStyle.Fill;
             this.pPage.Location = new System.Drawing.Point(202, 0);
             this.pPage.Name = "pPage";
-            this.pPage.Size = new System.Drawing.Size(778, 420);
+            this.pPage.Size = new System.Drawing.Size(678, 420);
             this.pPage.TabIndex = 2;
             // 
             // ucHorizontalSeparator1
@@ -56,7 +56,7 @@ namespace CommonLibrary.Forms
             this.ucHorizontalSeparator1.Dock = System.Windows.Forms.DockStyle.Bottom;
             this.ucHorizontalSeparator1.Location = new System.Drawing.Point(0, 420);
             this.ucHorizontalSeparator1.Name = "ucHorizontalSeparator1";
-            this.ucHorizontalSeparator1.Size = new System.Drawing.Size(980, 2);
+            this.ucHorizontalSeparator1.Size = new System.Drawing.Size(880, 2);
             this.ucHorizontalSeparator1.TabIndex = 3;
             // 
             // pButtons
@@ -66,13 +66,13 @@ namespace CommonLibrary.Forms
             this.pButtons.Dock = System.Windows.Forms.DockStyle.Bottom;
             this.pButtons.Location = new System.Drawing.Point(0, 422);
             this.pButtons.Name = "pButtons";
-            this.pButtons.Size = new System.Drawing.Size(980, 46);
+            this.pButtons.Size = new System.Drawing.Size(880, 46);
             this.pButtons.TabIndex = 4;
             // 
             // btnOk
             // 
             this.btnOk.Anchor = ((System.Windows.Forms.AnchorStyles)((System.Windows.Forms.AnchorStyles.Bottom | System.Windows.Forms.AnchorStyles.Right)));
-            this.btnOk.Location = new System.Drawing.Point(786, 12);
+            this.btnOk.Location = new System.Drawing.Point(686, 12);
             this.btnOk.Name = "btnOk";
             this.btnOk.Size = new System.Drawing.Size(88, 23);
             this.btnOk.TabIndex = 0;
@@ -84,7 +84,7 @@ namespace CommonLibrary.Forms
             // 
             this.btnCancel.Anchor = ((System.Windows.Forms.AnchorStyles)((System.Windows.Forms.AnchorStyles.Bottom | System.Windows.Forms.AnchorStyles.Right)));
             this.btnCancel.DialogResult = System.Windows.Forms.DialogResult.Cancel;
-            this.btnCancel.Location = new System.Drawing.Point(880, 12);
+            this.btnCancel.Location = new System.Drawing.Point(780, 12);
             this.btnCancel.Name = "btnCancel";
             this.btnCancel.Size = new System.Drawing.Size(88, 23);
             this.btnCancel.TabIndex = 1;
@@ -97,7 +97,7 @@ namespace CommonLibrary.Forms
             this.AutoScaleDimensions = new System.Drawing.SizeF(6F, 13F);
             this.AutoScaleMode = System.Windows.Forms.AutoScaleMode.Font;
             this.CancelButton = this.btnCancel;
-            this.ClientSize = new System.Drawing.Size(980, 468);
+            this.ClientSize = new System.Drawing.Size(880, 468);
             this.Controls.Add(this.pPage);
             this.Controls.Add(this.ucVerticalSeparator1);
             this.Controls.Add(this.pMenu);

@@ -146,7 +146,8 @@ namespace DataRecovery.Components.HexControl
             }
             else if (hit == -1)
             {
-                MessageBox.Show(this, CommonLibrary.Strings.MESSAGE_NOMATCHING, Text, MessageBoxButtons.OK, MessageBoxIcon.Information);
+                // Nothing more after the start point: the caret stays where it is.
+                System.Media.SystemSounds.Beep.Play();
                 if (findNext) Close();
             }
         }
@@ -198,10 +199,10 @@ namespace DataRecovery.Components.HexControl
             this.tbFind.Size = new System.Drawing.Size(260, 20);
             this.pnlType.Location = new System.Drawing.Point(100, 38);
             this.pnlType.Size = new System.Drawing.Size(260, 24);
-            this.rbAnsi.AutoSize = true;
             this.rbAnsi.Location = new System.Drawing.Point(0, 2);
-            this.rbHex.AutoSize = true;
-            this.rbHex.Location = new System.Drawing.Point(80, 2);
+            this.rbAnsi.Size = new System.Drawing.Size(110, 20);
+            this.rbHex.Location = new System.Drawing.Point(120, 2);
+            this.rbHex.Size = new System.Drawing.Size(110, 20);
             this.pnlType.Controls.Add(this.rbAnsi);
             this.pnlType.Controls.Add(this.rbHex);
             this.cbMatchCase.AutoSize = true;

@@ -29,15 +29,28 @@ namespace DataRecovery.Components.Preview
             previewFile = new ucPreviewFile();
             previewFile.Dock = System.Windows.Forms.DockStyle.Fill;
             bpPreviewContainer.Controls.Add(previewFile);
-            AddButtons();
+            AddTabsAndButtons();
         }
 
         /// <summary>
-        /// The preview's own buttons under the content: recover this element, open it in the hex
-        /// viewer.
+        /// Puts the content and the properties on two tabs, and the preview's own buttons under the
+        /// content: recover this element, open it in the hex viewer.
         /// </summary>
-        private void AddButtons()
+        private void AddTabsAndButtons()
         {
+            TabControl tabs = new TabControl();
+            tabs.Dock = DockStyle.Fill;
+            TabPage tabPreview = new TabPage(Strings.PREVIEW_TABPREVIEW);
+            TabPage tabProperties = new TabPage(Strings.PREVIEW_TABPROPERTIES);
+            Controls.Remove(bpPreviewContainer);
+            Controls.Remove(pgFile);
+            pgFile.Dock = DockStyle.Fill;
+            tabPreview.Controls.Add(bpPreviewContainer);
+            tabProperties.Controls.Add(pgFile);
+            tabs.TabPages.Add(tabPreview);
+            tabs.TabPages.Add(tabProperties);
+            Controls.Add(tabs);
+
             FlowLayoutPanel buttons = new FlowLayoutPanel();
             buttons.Dock = DockStyle.Bottom;
             buttons.AutoSize = true;

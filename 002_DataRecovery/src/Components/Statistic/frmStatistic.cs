@@ -17,7 +17,7 @@ namespace DataRecovery.Components.Statistic
         public frmStatistic(Drive drive)
         {
             Text = Strings.FORMSTATISTIC_TITLE + " - " + drive.GetDriveName();
-            ClientSize = new Size(560, 420);
+            ClientSize = new Size(660, 440);
             MinimizeBox = false;
             ShowInTaskbar = false;
             StartPosition = FormStartPosition.CenterParent;
@@ -41,10 +41,10 @@ namespace DataRecovery.Components.Statistic
             Button btnClose = new Button();
             btnClose.Text = Strings.FORMSTATISTIC_BTNCLOSE;
             btnClose.DialogResult = DialogResult.Cancel;
-            btnClose.Anchor = AnchorStyles.Top | AnchorStyles.Right;
-            btnClose.Location = new Point(ClientSize.Width - 88, 8);
-            Panel pnlBottom = new Panel();
+            FlowLayoutPanel pnlBottom = new FlowLayoutPanel();
+            pnlBottom.FlowDirection = FlowDirection.RightToLeft;
             pnlBottom.Dock = DockStyle.Bottom;
+            pnlBottom.Padding = new Padding(6);
             pnlBottom.Height = 40;
             pnlBottom.Controls.Add(btnClose);
 

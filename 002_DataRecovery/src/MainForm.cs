@@ -31,6 +31,12 @@ namespace DataRecovery
         public StepRawFileScan stepFullScan;
         public StepLostFileResult stepResult;
         public ucFinishStep stepFinish;
+        public StepRawFileType stepRawFileType;
+        public StepImageBrowse stepImageBrowse;
+        public ucExplorerStep<CopyDamagedFileRecord> stepCopySource;
+        public ucTargetFolderStep stepCopyTarget;
+        public StepCopyDamagedSettings stepCopySettings;
+        public StepCopyDamagedProgress stepCopyProgress;
         #endregion
 
         private BackgroundWorker checkForUpdates;
@@ -167,6 +173,13 @@ namespace DataRecovery
                                     Name = "stepFullScan"
                                 };
 
+            stepRawFileType = new StepRawFileType() { Name = "stepRawFileType" };
+            stepImageBrowse = new StepImageBrowse() { Name = "stepImageBrowse" };
+            stepCopySource = new ucExplorerStep<CopyDamagedFileRecord>(true, true, "*.*") { Name = "stepCopySource" };
+            stepCopyTarget = new ucTargetFolderStep(false) { Name = "stepCopyTarget" };
+            stepCopySettings = new StepCopyDamagedSettings() { Name = "stepCopySettings" };
+            stepCopyProgress = new StepCopyDamagedProgress() { Name = "stepCopyProgress" };
+
             stepFinish = new ucFinishStep()
                                 {
 #pragma warning disable 612,618
@@ -178,9 +191,40 @@ namespace DataRecovery
             // set above.
             stepWelcome.NextStep = stepRegistration.Name;
             stepWelcome.StepTitleDescription = "www.product-site.example";
+            stepWelcome.BeforeStepChange += StepWelcome_BeforeStepChange;
 
             stepRegistration.BackStep = stepWelcome.Name;
             stepRegistration.NextStep = stepDrives.Name;
+
+            stepRawFileType.StepTitle = Strings.STEPFILETYPES_TITLEDES;
+            stepRawFileType.StepBottomText = Strings.STEPFILETYPES_BOTTOMTEXT;
+            stepRawFileType.BackStep = stepRegistration.Name;
+            stepRawFileType.NextStep = stepDrives.Name;
+
+            stepImageBrowse.StepTitle = Strings.IMAGEFILES_STEP1_TITLEDES;
+            stepImageBrowse.StepBottomText = Strings.IMAGEFILES_STEP1_BOTTOMTEXT;
+            stepImageBrowse.BackStep = stepRegistration.Name;
+            // The image is handled as a drive chosen in the drive list.
+            stepImageBrowse.BeforeStepChange += StepDrives_BeforeStepChange;
+
+            stepCopySource.StepTitle = Strings.STEPCOPYDAMAGED_STEP1_TITLEDES;
+            stepCopySource.StepBottomText = Strings.STEPCOPYDAMAGED_STEP1_BOTTOMTEXT;
+            stepCopySource.BackStep = stepRegistration.Name;
+            stepCopySource.NextStep = stepCopyTarget.Name;
+            stepCopyTarget.StepTitle = Strings.STEPCOPYDAMAGED_STEP2_TITLEDES;
+            stepCopyTarget.StepBottomText = Strings.STEPCOPYDAMAGED_STEP2_BOTTOMTEXT;
+            stepCopyTarget.BackStep = stepCopySource.Name;
+            stepCopyTarget.NextStep = stepCopySettings.Name;
+            stepCopySettings.StepTitle = Strings.STEPCOPYDAMAGED_STEP3_TITLEDES;
+            stepCopySettings.StepBottomText = Strings.STEPCOPYDAMAGED_STEP3_BOTTOMTEXT;
+            stepCopySettings.BackStep = stepCopyTarget.Name;
+            stepCopySettings.NextStep = stepCopyProgress.Name;
+            stepCopySettings.BeforeStepChange += StepCopySettings_BeforeStepChange;
+            stepCopyProgress.StepTitle = Strings.STEPCOPYDAMAGED_STEP4_TITLEDES;
+            stepCopyProgress.StepBottomText = Strings.STEPCOPYDAMAGED_STEP4_BOTTOMTEXT;
+            stepCopyProgress.BackStep = stepCopySettings.Name;
+            stepCopyProgress.NextStep = ((ucStep)stepFinish).Name;
+            stepCopyProgress.BeforeStepChange += StepCopyProgress_BeforeStepChange;
 
             stepDrives.StepTitle = Strings.STEPLOSTFILES_STEP1_TITLEDES;
             stepDrives.StepBottomText = Strings.STEPLOSTFILES_STEP1_BOTTOMTEXT;
@@ -233,6 +277,43 @@ namespace DataRecovery
             Wizard.AddStep(stepFinish);
             // stepFullScan is reached only by Name, from the drive, scan-type and result steps.
             Wizard.AddStep(stepFullScan);
+            Wizard.AddStep(stepRawFileType);
+            Wizard.AddStep(stepImageBrowse);
+            Wizard.AddStep(stepCopySource);
+            Wizard.AddStep(stepCopyTarget);
+            Wizard.AddStep(stepCopySettings);
+            Wizard.AddStep(stepCopyProgress);
+        }
+
+        /// <summary>
+        /// The chosen action picks the step after registration: the drive list, the file types of
+        /// the raw scan (then the drive list), the image file, or the files to copy. Every route
+        /// starts with all signatures; the file-type step narrows them.
+        /// </summary>
+        private void StepWelcome_BeforeStepChange(ucStep step, bool next, ref bool cancel)
+        {
+            string[] firstSteps = { stepDrives.Name, stepRawFileType.Name, stepImageBrowse.Name, stepCopySource.Name };
+            stepRegistration.NextStep = firstSteps[stepWelcome.SelectedAction - 1];
+            stepDrives.BackStep = stepWelcome.SelectedAction == 2 ? stepRawFileType.Name : stepRegistration.Name;
+            SignaturesHelper.Init();
+        }
+
+        private void StepCopySettings_BeforeStepChange(ucStep step, bool next, ref bool cancel)
+        {
+            if (next)
+            {
+                stepCopyProgress.Files = stepCopySource.Files;
+                stepCopyProgress.Preset = stepCopySettings.GetPreset();
+            }
+        }
+
+        private void StepCopyProgress_BeforeStepChange(ucStep step, bool next, ref bool cancel)
+        {
+            if (next)
+            {
+                ((ucStep)stepFinish).StepTitle = Strings.STEPCOPYDAMAGED_STEP5_TITLEDES;
+                ((ucStep)stepFinish).BackStep = stepCopyProgress.Name;
+            }
         }
 
         /// <summary>
@@ -245,8 +326,9 @@ namespace DataRecovery
                 stepScanVariantsSettings.NextStep = stepFastScan.Name;
             else
             {
-                stepFullScan.drive = stepDrives.SelectedDrive;
+                stepFullScan.drive = stepFastScan.drive;
                 stepScanVariantsSettings.NextStep = stepFullScan.Name;
+                stepFullScan.BackStep = stepScanVariantsSettings.Name;
             }
         }
 
@@ -277,35 +359,36 @@ namespace DataRecovery
             {
                 stepFullScan.drive = stepResult.selectedDrive;
                 stepResult.NextStep = stepFullScan.Name;
+                stepFullScan.BackStep = stepResult.Name;
             }
         }
 
         /// <summary>
-        /// Going back is never checked. Without a selected drive the move is cancelled. A null or
-        /// unknown file system skips the scan-type choice and goes straight to the deep scan, whose
-        /// Back then returns to the drive list. Otherwise the deep scan's Back returns to the
-        /// results.
+        /// Going back is never checked. Without a selected drive the move is cancelled. The image
+        /// step (after its own check of the path) gives an ImageDrive of the file instead. A null
+        /// or unknown file system, or the raw route, skips the scan-type choice and goes straight
+        /// to the deep scan, whose Back then returns to this step.
         /// </summary>
         private void StepDrives_BeforeStepChange(ucStep step, bool next, ref bool cancel)
         {
-            if (next)
+            if (next && !cancel)
             {
-                Drive selectedDrive = stepDrives.SelectedDrive;
+                Drive selectedDrive = step == stepImageBrowse ? new ImageDrive(stepImageBrowse.fileName) : stepDrives.SelectedDrive;
                 if (selectedDrive != null)
                 {
                     selectedDrive.fileSystem = FileSystem.GetFileSystem(selectedDrive.GetPath(), Convert.ToInt64(selectedDrive.StartingOffset), Convert.ToInt64(selectedDrive.Size), false);
 
-                    if (selectedDrive.fileSystem == null || selectedDrive.fileSystem is UnknownFS)
+                    if (selectedDrive.fileSystem == null || selectedDrive.fileSystem is UnknownFS || stepWelcome.SelectedAction == 2)
                     {
                         stepFullScan.drive = selectedDrive;
-                        stepDrives.NextStep = stepFullScan.Name;
-                        stepFullScan.BackStep = stepDrives.Name;
+                        step.NextStep = stepFullScan.Name;
+                        stepFullScan.BackStep = step.Name;
                     }
                     else
                     {
                         stepFastScan.drive = selectedDrive;
-                        stepDrives.NextStep = stepScanVariantsSettings.Name;
-                        stepFullScan.BackStep = stepResult.Name;
+                        step.NextStep = stepScanVariantsSettings.Name;
+                        stepScanVariantsSettings.BackStep = stepFastScan.BackStep = step.Name;
                     }
 
                 }

@@ -645,9 +645,9 @@ namespace DataRecovery.Classes
             {
                 for (int i = threads.Count - 1; i >= 0; i--)
                 {
-                    // Any state but Running counts as done; the threads run at lowest priority and
-                    // only report as Running while active.
-                    if (threads[i].ThreadState != System.Threading.ThreadState.Running)
+                    // Only a finished thread is done: one still starting or waiting (e.g. on a
+                    // lock or the JIT) is not Running yet, and aborting it loses its chunk.
+                    if (!threads[i].IsAlive)
                     {
                         threads[i].Abort();
                         threads.RemoveAt(i);
@@ -723,14 +723,12 @@ namespace DataRecovery.Classes
                             {
                                 #region ObjectLocks
                                 int resultID = res[0];
+                                // The whole hit is recorded under the lock, so no two threads
+                                // share a totalFullScanFiles reference or add files at once.
                                 lock (fileSystem.FileSectors)
                                 {
                                     if (!fileSystem.FileSectors.ContainsKey(trueOffset))
                                     {
-                                        // Claim key and element key use totalFullScanFiles, which
-                                        // is read and incremented outside any lock, so two threads
-                                        // can produce the same reference and AddFile keeps only
-                                        // the first.
                                         fileSystem.FileSectors.Add(trueOffset, 1000000001 + totalFullScanFiles);
                                         lock (blocks)
                                         {
@@ -746,7 +744,6 @@ namespace DataRecovery.Classes
                                                 maxFilesInBlock = tmp;
                                         }
                                     }
-                                }
                                 #endregion
 
 
@@ -768,6 +765,7 @@ namespace DataRecovery.Classes
                                 AddFileToList(element);
 
                                 totalFullScanFiles++;
+                                }
                             }
                         }
                     }

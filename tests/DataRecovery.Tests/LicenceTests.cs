@@ -70,16 +70,16 @@ namespace DataRecovery.Tests
             {
                 try
                 {
-                using (TcpClient client = listener.AcceptTcpClient())
-                using (NetworkStream stream = client.GetStream())
-                {
-                    StreamReader reader = new StreamReader(stream, Encoding.ASCII);
-                    requestLine = reader.ReadLine();
-                    while (!string.IsNullOrEmpty(reader.ReadLine())) { }
-                    // The site answers with no key.
-                    byte[] answer = Encoding.ASCII.GetBytes("HTTP/1.0 200 OK\r\nContent-Length: 0\r\nConnection: close\r\n\r\n");
-                    stream.Write(answer, 0, answer.Length);
-                }
+                    using (TcpClient client = listener.AcceptTcpClient())
+                    using (NetworkStream stream = client.GetStream())
+                    {
+                        StreamReader reader = new StreamReader(stream, Encoding.ASCII);
+                        requestLine = reader.ReadLine();
+                        while (!string.IsNullOrEmpty(reader.ReadLine())) { }
+                        // The site answers with no key.
+                        byte[] answer = Encoding.ASCII.GetBytes("HTTP/1.0 200 OK\r\nContent-Length: 0\r\nConnection: close\r\n\r\n");
+                        stream.Write(answer, 0, answer.Length);
+                    }
                 }
                 catch (SocketException)
                 {

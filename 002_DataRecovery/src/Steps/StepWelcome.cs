@@ -10,8 +10,7 @@ namespace DataRecovery.Steps
 {
     /// <summary>
     /// First step: greets with the product title and offers the program actions as command links.
-    /// Only lost-file recovery (action 1) has a route so far; the other links stay disabled until
-    /// their steps exist.
+    /// MainForm routes by SelectedAction; "Merge broken files" (ACT5) has no steps and is not shown.
     /// </summary>
     public partial class StepWelcome : ucStep
     {
@@ -29,9 +28,9 @@ namespace DataRecovery.Steps
             lblDescription.Text = Strings.STEPWELCOME_DESCRIPTION;
 
             InitAction(clAct1, 1, Strings.STEPWELCOME_ACT1_TITLE, Strings.STEPWELCOME_ACT1_DESCRIPTION, Resources.LostFileRecovery, true);
-            InitAction(clAct2, 2, Strings.STEPWELCOME_ACT2_TITLE, Strings.STEPWELCOME_ACT2_DESCRIPTION, Resources.RawRecovery24, false);
-            InitAction(clAct3, 3, Strings.STEPWELCOME_ACT3_TITLE, Strings.STEPWELCOME_ACT3_DESCRIPTION, Resources.IsoRecovery, false);
-            InitAction(clAct4, 4, Strings.STEPWELCOME_ACT4_TITLE, Strings.STEPWELCOME_ACT4_DESCRIPTION, Resources.DamagedRecovery, false);
+            InitAction(clAct2, 2, Strings.STEPWELCOME_ACT2_TITLE, Strings.STEPWELCOME_ACT2_DESCRIPTION, Resources.RawRecovery24, true);
+            InitAction(clAct3, 3, Strings.STEPWELCOME_ACT3_TITLE, Strings.STEPWELCOME_ACT3_DESCRIPTION, Resources.IsoRecovery, true);
+            InitAction(clAct4, 4, Strings.STEPWELCOME_ACT4_TITLE, Strings.STEPWELCOME_ACT4_DESCRIPTION, Resources.DamagedRecovery, true);
             clAct1.ThisFocus = true;
         }
 

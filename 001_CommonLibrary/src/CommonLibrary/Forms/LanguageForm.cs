@@ -23,16 +23,17 @@ namespace CommonLibrary.Forms
 
             languages = Language.GetInstance().GetLanguages();
             string current = BaseSettings<LanguageSettings>.GetSettings().InterfaceLanguage;
+            ListViewItem selected = null;
             foreach (string lng in languages)
             {
                 imageList.Images.Add(lng, Language.GetFlag(lng));
                 ListViewItem item = lvLanguages.Items.Add(Language.GetLanguageNativeName(lng), lng);
                 item.Tag = lng;
-                if (lng.Equals(current, StringComparison.OrdinalIgnoreCase))
-                    item.Selected = true;
+                if (selected == null || lng.Equals(current, StringComparison.OrdinalIgnoreCase))
+                    selected = item;
             }
-            if (lvLanguages.SelectedItems.Count == 0 && lvLanguages.Items.Count > 0)
-                lvLanguages.Items[0].Selected = true;
+            if (selected != null)
+                selected.Selected = true;
         }
 
         /// <summary>

@@ -193,14 +193,16 @@ namespace DataRecovery.Components.HexControl
             //Some extra scrolling is necessary. 
             try
             {
-                if (hexBoxView.CurrentLineM / hexBoxView.SectorSize < Convert.ToInt64(sectorCount.Text) * hexBoxView.SectorSize)
+                // Read once: the first scroll below rewrites sectorCount through CurrentLineChangedM.
+                long sector = Convert.ToInt64(sectorCount.Text);
+                if (hexBoxView.CurrentLineM / hexBoxView.SectorSize < sector * hexBoxView.SectorSize)
                 {
                     // This first scrolls five sectors past the target, then the next line scrolls
                     // back to it. For sector 10 with 512-byte sectors, that is byte 7680 and then
                     // byte 5120.
-                    hexBoxView.ScrollByteIntoView(Convert.ToInt64(sectorCount.Text) * hexBoxView.SectorSize + (5 * hexBoxView.SectorSize));
+                    hexBoxView.ScrollByteIntoView(sector * hexBoxView.SectorSize + (5 * hexBoxView.SectorSize));
                 }
-                hexBoxView.ScrollByteIntoView(Convert.ToInt64(sectorCount.Text) * hexBoxView.SectorSize);
+                hexBoxView.ScrollByteIntoView(sector * hexBoxView.SectorSize);
             }
             catch
             {

@@ -74,7 +74,7 @@ namespace CommonLibrary.Components.Steps
         // An empty or null folder does nothing rather than opening Explorer at a default location.
         if (!string.IsNullOrEmpty(TargetFolder))
         {
-          Process.Start("explorer",TargetFolder);
+          Process.Start(Environment.OSVersion.Platform == PlatformID.Win32NT ? "explorer" : "xdg-open",TargetFolder);
         }
       }
       catch(Exception ex)

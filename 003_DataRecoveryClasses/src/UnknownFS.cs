@@ -21,7 +21,8 @@ namespace DataRecovery.Classes
 
         internal override void Init(byte[] bytes)
         {
-          
+            // No file system, no clusters: any sector may start a file.
+            SectorsInCluster = 1;
         }
 
         public override void RecoverFile(FileSystemElement FI, string Path,

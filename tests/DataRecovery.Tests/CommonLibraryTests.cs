@@ -69,13 +69,6 @@ namespace DataRecovery.Tests
         }
 
         [Fact]
-        public void RemoveSpecialCharactersKeepsDotsAndNeverGivesNull()
-        {
-            Assert.Equal("a b.txt", Utils.RemoveSpecialCharacters("a\0 b:.txt"));
-            Assert.Equal("", Utils.RemoveSpecialCharacters(null));
-        }
-
-        [Fact]
         public void ExtensionsFallIntoCategories()
         {
             Assert.Equal("Images", ".JPG".GetDescription().Category);

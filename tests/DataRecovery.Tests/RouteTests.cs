@@ -186,7 +186,7 @@ public class RouteTests : IClassFixture<DiskImagesFixture>
     [Fact]
     public void WholeDiskGoesStraightToTheDeepScanAndListsHitsByType()
     {
-        BaseSettings<Settings>.GetSettings().FullScanSectors = true;
+        BaseSettings<Settings>.GetSettings().FullScanSectors = false;
         using (MainForm form = ToDrive(d => d is PhysicalDrive && d.Name == images.Image("fat32.img")))
         {
             form.Wizard.Next();

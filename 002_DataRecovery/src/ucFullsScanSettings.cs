@@ -58,6 +58,15 @@ namespace DataRecovery
         }
 
         /// <summary>
+        /// The buttons write the value at once; OK stores it.
+        /// </summary>
+        public override void Save()
+        {
+            BaseSettings<Settings>.GetSettings().Save();
+            base.Save();
+        }
+
+        /// <summary>
         /// Once either button is checked, exactly one of the pair is checked. Both handlers then
         /// store the same value: true only when sector scanning is selected.
         /// </summary>

@@ -74,17 +74,10 @@ namespace CommonLibrary.Components
         /// <param name="e"></param>
         protected override void OnClick(EventArgs e)
         {
-            // Process.Start hands the Url to the shell so the associated program opens it; any
-            // failure is swallowed and the Click event still fires.
-            try
-            {
-                if (!string.IsNullOrEmpty(Url))
-                    Process.Start(Url);
-            }
-            catch
-            {
-
-            }
+            // UrlHelper hands the Url to the shell (xdg-open outside Windows) so the associated
+            // program opens it; any failure is swallowed and the Click event still fires.
+            if (!string.IsNullOrEmpty(Url))
+                CommonLibrary.Helpers.UrlHelper.OpenUrl(Url);
             base.OnClick(e);
         }
     }

@@ -59,7 +59,11 @@ namespace CommonLibrary.Helpers
         /// </summary>
         public static void OpenUrl(UrlType type)
         {
-            string url = GetUrl(type);
+            OpenUrl(GetUrl(type));
+        }
+
+        public static void OpenUrl(string url)
+        {
             try
             {
                 if (Environment.OSVersion.Platform == PlatformID.Unix || Environment.OSVersion.Platform == PlatformID.MacOSX)

@@ -17,7 +17,7 @@ namespace DataRecovery.Components.Statistic
         public frmStatistic(Drive drive)
         {
             Text = Strings.FORMSTATISTIC_TITLE + " - " + drive.GetDriveName();
-            ClientSize = new Size(660, 440);
+            ClientSize = new Size(900, 480);
             MinimizeBox = false;
             ShowInTaskbar = false;
             StartPosition = FormStartPosition.CenterParent;

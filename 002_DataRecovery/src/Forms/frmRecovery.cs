@@ -264,7 +264,8 @@ namespace DataRecovery.Forms
         {
             try
             {
-                Process.Start(new ProcessStartInfo(BaseSettings<TargetFolderSettings>.GetSettings().TargetFolder) { UseShellExecute = true });
+                // As the finish step opens it: Mono has no shell to hand a folder to.
+                Process.Start(Environment.OSVersion.Platform == PlatformID.Win32NT ? "explorer" : "xdg-open", BaseSettings<TargetFolderSettings>.GetSettings().TargetFolder);
             }
             catch (Exception ex)
             {

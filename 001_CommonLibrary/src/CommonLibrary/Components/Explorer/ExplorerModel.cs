@@ -165,7 +165,7 @@ namespace CommonLibrary.Components.Explorer
                     if (drive.IsReady)
                     {
                         item.IsFolder = true;
-                        item.Additional = SizeToText(drive.TotalSize);
+                        item.Additional = Utils.SizeToStr(drive.TotalSize);
                         item.Text = unix ? string.Format("{0} {1}", drive.Name, drive.DriveFormat)
                             : string.Format("({0}:) {1} {2}", drive.Name[0], drive.VolumeLabel, drive.DriveFormat);
                     }
@@ -212,7 +212,7 @@ namespace CommonLibrary.Components.Explorer
                 foreach (string dir in dirs)
                     this.Add(folder, Path.GetFileName(dir), dir, "", Resources.blue_folder, true, state);
                 foreach (string file in files.Keys)
-                    this.Add(folder, Path.GetFileName(file), file, SizeToText(new FileInfo(file).Length), this.GetFileIcon(file), false, state);
+                    this.Add(folder, Path.GetFileName(file), file, Utils.SizeToStr(new FileInfo(file).Length), this.GetFileIcon(file), false, state);
             }
             catch (Exception ex)
             {
@@ -259,19 +259,6 @@ namespace CommonLibrary.Components.Explorer
                 this.icons[extension] = image;
             }
             return image;
-        }
-
-        private static string SizeToText(long size)
-        {
-            string[] units = { "B", "KB", "MB", "GB", "TB" };
-            double value = size;
-            int unit = 0;
-            while (value >= 1024 && unit < units.Length - 1)
-            {
-                value /= 1024;
-                unit++;
-            }
-            return unit == 0 ? string.Format("{0} {1}", size, units[0]) : string.Format("{0:0.##} {1}", value, units[unit]);
         }
     }
 }

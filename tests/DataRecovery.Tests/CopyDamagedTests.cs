@@ -2,7 +2,9 @@ using System;
 using System.Collections.Generic;
 using System.Diagnostics;
 using System.IO;
+using System.Linq;
 using CommonLibrary.BaseClasses;
+using CommonLibrary.Classes;
 using DataRecovery;
 using DataRecovery.Classes;
 using DataRecovery.Classes.Enums;
@@ -48,12 +50,20 @@ public class CopyDamagedTests : IDisposable
         return file.GetNewPath(Path.Combine(root, "out")) + file.Name;
     }
 
+    // Unregistered: files of Limitation.ls bytes or more are left out.
     [Fact]
     public void CopiesFolderIdenticallyKeepingStructure()
     {
-        var files = MakeSource(0, 1, 511, 512, 513, 70000);
-        new CopyDamagedEngine { Preset = Preset(0), TargetFolder = Path.Combine(root, "out") }.Copy(files);
-        foreach (var file in files)
+        var files = MakeSource(0, 1, 511, 512, 513, 65535, 65536, 70000);
+        var engine = new CopyDamagedEngine { Preset = Preset(0), TargetFolder = Path.Combine(root, "out") };
+        engine.Copy(files);
+        Assert.Equal(2, engine.SkippedByLimit);
+        foreach (var file in files.Where(f => f.Length >= Limitation.ls))
+        {
+            Assert.Equal(CopyDamagedFileStatus.Skipped, file.Status);
+            Assert.False(File.Exists(Target(file)));
+        }
+        foreach (var file in files.Where(f => f.Length < Limitation.ls))
         {
             Assert.Equal(CopyDamagedFileStatus.Finished, file.Status);
             Assert.Equal(0, file.BadSectors);

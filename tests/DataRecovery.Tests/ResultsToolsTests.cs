@@ -191,7 +191,7 @@ public class ResultsToolsTests : IClassFixture<ResultsToolsTests.ScannedImage>
     {
         Func<string[], long> size = names => names.Sum(n => new FileInfo(image.Payload(n)).Length);
         string[] deleted = { "photo1.jpg", "photo2.jpg", "small.txt", "notes.txt", "A_very_long_file_name_for_lfn_testing.txt" };
-        string[] existing = { "doc.pdf", "image.png", "archive.zip", "frag.bin", "filler32.dat" };
+        string[] existing = { "doc.pdf", "image.png", "archive.zip", "frag.bin", "filler32.dat", "limit.bin" };
         using (var form = new frmStatistic(image.Drive))
         {
             Assert.Equal(string.Format(Strings.FORMSTATISTIC_LBLSTATISTIC, deleted.Length, Utils.SizeToStr(size(deleted)), existing.Length, Utils.SizeToStr(size(existing))),

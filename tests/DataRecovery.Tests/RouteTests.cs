@@ -143,7 +143,8 @@ public class RouteTests : IClassFixture<DiskImagesFixture>
         settings.TargetFolder = target;
         settings.KeepTheFolderStructure = true;
 
-        var files = new Dictionary<FileSystem, List<FileSystemElement>> { { fs, new List<FileSystemElement> { deleted("_HOTO1.JPG"), deleted("_OTES.TXT"), deleted("_HOTO2.JPG") } } };
+        FileSystemElement limit = fs.GetFileSystemElements().Values.Single(e => e.Name == "LIMIT.BIN");
+        var files = new Dictionary<FileSystem, List<FileSystemElement>> { { fs, new List<FileSystemElement> { deleted("_HOTO1.JPG"), deleted("_OTES.TXT"), deleted("_HOTO2.JPG"), limit } } };
         using (frmRecovery dialog = new frmRecovery(files))
         using (System.Windows.Forms.Timer poll = new System.Windows.Forms.Timer() { Interval = 50 })
         {
@@ -151,7 +152,7 @@ public class RouteTests : IClassFixture<DiskImagesFixture>
             poll.Tick += (s, e) => { if (close.Visible) dialog.Close(); };
             poll.Start();
             dialog.ShowDialog();
-            Assert.Contains(string.Format(Strings.FORMRECOVERY_SKIPPED, 1, Utils.SizeToStr(Limitation.ls)), dialog.Controls.Find("lblLimit", true).Single().Text);
+            Assert.Contains(string.Format(Strings.FORMRECOVERY_SKIPPED, 2, Utils.SizeToStr(Limitation.ls)), dialog.Controls.Find("lblLimit", true).Single().Text);
         }
         Assert.Equal(images.Payload("photo1.jpg"), File.ReadAllBytes(Path.Combine(target, "_HOTO1.JPG")));
         Assert.Equal(images.Payload("notes.txt"), File.ReadAllBytes(Path.Combine(target, "DOCS", "_OTES.TXT")));

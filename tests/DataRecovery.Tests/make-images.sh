@@ -5,10 +5,11 @@
 #   fat32.img     FAT32, 512 B clusters   (partition type 0x0c)
 #   ntfs.img      NTFS, 4 KiB clusters    (partition type 0x07)
 #   blank.img     an MBR partition that holds no file system
-# FAT: files in folders, a long name, a fragmented FRAG.BIN; deleted photo1.jpg, small.txt, the
-# long-name file, DOCS/notes.txt and the folder PICS with photo2.jpg. NTFS (root only, no offline
-# mkdir): the same files plus resident.txt, a named stream on doc.pdf, fragmented frag.bin; the
-# records of photo1.jpg, small.txt, the long-name file and notes.txt are marked deleted.
+# FAT: files in folders, limit.bin (64 KiB, the trial limit), a long name, a fragmented FRAG.BIN;
+# deleted photo1.jpg, small.txt, the long-name file, DOCS/notes.txt and the folder PICS with
+# photo2.jpg. NTFS (root only, no offline mkdir): the same files but limit.bin, plus resident.txt,
+# a named stream on doc.pdf, fragmented frag.bin; the records of photo1.jpg, small.txt, the
+# long-name file and notes.txt are marked deleted.
 set -eo pipefail
 export MTOOLS_SKIP_CHECK=1 LC_ALL=C
 out=$1; mkdir -p "$out/payload"; cd "$out/payload"
@@ -22,6 +23,7 @@ mk doc.pdf '%%PDF-1.4\n' 25000
 mk archive.zip 'PK\x03\x04\x14\x00' 12000
 mk frag-small.bin '' 20000
 mk frag.bin '' 60000
+mk limit.bin '' 65536
 text() { (yes "$2" 2> /dev/null || true) | head -c "$3" > "$1"; }
 text small.txt 'small text file' 170
 text notes.txt 'some notes in a sixty kilobyte text file' 61440
@@ -40,7 +42,7 @@ disk() {
 fat() {  # fat <volume> <cluster bytes> [fsinfo]
   local v=../$1
   head -c "$2" /dev/urandom > filler.dat
-  mcopy -i $v photo1.jpg small.txt $LONG archive.zip ::/
+  mcopy -i $v photo1.jpg small.txt $LONG archive.zip limit.bin ::/
   mmd -i $v ::/DOCS ::/DOCS/SUB ::/PICS
   mcopy -i $v doc.pdf notes.txt ::/DOCS/
   mcopy -i $v image.png ::/DOCS/SUB/

@@ -1,3 +1,4 @@
+using CommonLibrary.Classes;
 using DataRecovery.Classes.Enums;
 using System;
 using System.Collections.Generic;
@@ -10,7 +11,8 @@ namespace DataRecovery.Classes
     /// Copies files from a damaged drive block by block. A block that cannot be read is tried again
     /// Preset.RetryCount times, Preset.Pause ms apart; then Preset.SkipBlockCount blocks (at least
     /// one) are written as zeros and counted in the record's BadSectors. Each copy goes to
-    /// GetNewPath(TargetFolder), so the folder structure is kept under the target.
+    /// GetNewPath(TargetFolder), so the folder structure is kept under the target. An unregistered
+    /// copy copies only files under Limitation.ls; the others get Skipped and are counted.
     /// </summary>
     public class CopyDamagedEngine
     {
@@ -22,6 +24,11 @@ namespace DataRecovery.Classes
         public CopyDamagedPreset Preset { get; set; }
 
         public string TargetFolder { get; set; }
+
+        /// <summary>
+        /// Files left out because an unregistered copy copies only files under Limitation.ls.
+        /// </summary>
+        public int SkippedByLimit { get; private set; }
 
         private volatile bool stop;
 
@@ -53,6 +60,12 @@ namespace DataRecovery.Classes
 
         public void CopyFile(CopyDamagedFileRecord file)
         {
+            if (!RSA.isRegistered && file.Length >= Limitation.ls)
+            {
+                file.Status = CopyDamagedFileStatus.Skipped;
+                SkippedByLimit++;
+                return;
+            }
             file.Status = CopyDamagedFileStatus.Copying;
             file.CopyedLength = 0;
             file.Percent = 0;

@@ -15,7 +15,7 @@ namespace DataRecovery.Forms
     /// <summary>
     /// Writes the given files into the folder chosen in frmRecoveryPath (with their folders when
     /// asked) on a worker thread and shows the progress. An unregistered copy recovers only files
-    /// under Limitation.ls and says how many bigger ones it left out.
+    /// under Limitation.ls and says how many others it left out.
     /// </summary>
     public class frmRecovery : Form
     {
@@ -95,7 +95,7 @@ namespace DataRecovery.Forms
                     {
                         continue;
                     }
-                    if (limit > 0 && el.Size != long.MaxValue && el.Size > limit)
+                    if (limit > 0 && el.Size != long.MaxValue && el.Size >= limit)
                     {
                         skippedCount++;
                         continue;

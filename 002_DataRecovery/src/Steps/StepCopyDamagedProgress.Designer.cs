@@ -58,7 +58,7 @@ namespace DataRecovery.Steps
             this.lvFiles.HideSelection = false;
             this.lvFiles.Location = new System.Drawing.Point(10, 10);
             this.lvFiles.Name = "lvFiles";
-            this.lvFiles.Size = new System.Drawing.Size(768, 358);
+            this.lvFiles.Size = new System.Drawing.Size(768, 333);
             this.lvFiles.TabIndex = 0;
             this.lvFiles.UseCompatibleStateImageBehavior = false;
             this.lvFiles.View = System.Windows.Forms.View.Details;
@@ -99,10 +99,10 @@ namespace DataRecovery.Steps
             this.pnlBottom.Controls.Add(this.lblStatistic);
             this.pnlBottom.Controls.Add(this.btnCancel);
             this.pnlBottom.Dock = System.Windows.Forms.DockStyle.Bottom;
-            this.pnlBottom.Location = new System.Drawing.Point(10, 368);
+            this.pnlBottom.Location = new System.Drawing.Point(10, 343);
             this.pnlBottom.Name = "pnlBottom";
-            this.pnlBottom.Padding = new System.Windows.Forms.Padding(0, 5, 0, 0);
-            this.pnlBottom.Size = new System.Drawing.Size(768, 35);
+            this.pnlBottom.Padding = new System.Windows.Forms.Padding(0, 5, 75, 0);
+            this.pnlBottom.Size = new System.Drawing.Size(768, 60);
             this.pnlBottom.TabIndex = 1;
             // 
             // lblStatistic
@@ -110,13 +110,13 @@ namespace DataRecovery.Steps
             this.lblStatistic.Dock = System.Windows.Forms.DockStyle.Fill;
             this.lblStatistic.Location = new System.Drawing.Point(0, 5);
             this.lblStatistic.Name = "lblStatistic";
-            this.lblStatistic.Size = new System.Drawing.Size(693, 30);
+            this.lblStatistic.Size = new System.Drawing.Size(693, 55);
             this.lblStatistic.TabIndex = 0;
             this.lblStatistic.TextAlign = System.Drawing.ContentAlignment.MiddleLeft;
             // 
             // btnCancel
             // 
-            this.btnCancel.Dock = System.Windows.Forms.DockStyle.Right;
+            this.btnCancel.Anchor = System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Right;
             this.btnCancel.Location = new System.Drawing.Point(693, 5);
             this.btnCancel.Name = "btnCancel";
             this.btnCancel.Size = new System.Drawing.Size(75, 30);

@@ -1,4 +1,5 @@
 using CommonLibrary.BaseClasses;
+using CommonLibrary.Classes;
 using CommonLibrary.Components.Steps;
 using DataRecovery.Classes;
 using DataRecovery.Classes.Enums;
@@ -129,6 +130,12 @@ namespace DataRecovery.Steps
             StepBottomText = e.Error != null
                                  ? Strings.STEPCOPYDAMAGED_PROG_ERROR + " " + e.Error.Message
                                  : Strings.STEPCOPYDAMAGED_PROG_COMPLETED;
+            if (engine.SkippedByLimit > 0)
+            {
+                // Under the totals, as frmRecovery says it: why, then how many were left out.
+                lblStatistic.Text += Environment.NewLine + string.Format(Strings.FORMTRIAL_DES1, Utils.SizeToStr(Limitation.ls), Limitation.LeftDays) +
+                                     " " + string.Format(Strings.FORMRECOVERY_SKIPPED, engine.SkippedByLimit, Utils.SizeToStr(Limitation.ls));
+            }
             BtnsEnableChange(true, true);
         }
 

@@ -262,8 +262,13 @@ namespace DataRecovery.Classes
                     FileSystemElement group2 = types[typesReferences[element.Group]];
                     FileSystemElement _extensionFolder = types[typesReferences[element.Extension]];
                     _extensionFolder.Files.Add(element.FileReference);
+                    // Counted as Update counts the folder tree, for the counts of the type view.
+                    group2.TotalFiles++;
+                    _extensionFolder.TotalFiles++;
                     if (element.IsDeleted)
                     {
+                        group2.TotalDeletedFiles++;
+                        _extensionFolder.TotalDeletedFiles++;
                         group2.IsIncludeDeleted = true;
                         _extensionFolder.IsIncludeDeleted = true;
                     }
@@ -744,7 +749,6 @@ namespace DataRecovery.Classes
                                                 maxFilesInBlock = tmp;
                                         }
                                     }
-                                #endregion
 
 
                                 FileSystemElement element = new FileSystemElement();
@@ -766,6 +770,7 @@ namespace DataRecovery.Classes
 
                                 totalFullScanFiles++;
                                 }
+                                #endregion
                             }
                         }
                     }

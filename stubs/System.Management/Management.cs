@@ -3,8 +3,9 @@
 // the environment variable DATARECOVERY_DISKS (paths separated by ':') is a Win32_DiskDrive whose
 // Name is the image path; the partitions of its MBR (primaries and the extended chain) are
 // Win32_DiskPartition; each partition whose boot sector names FAT or NTFS has a
-// Win32_LogicalDisk. Every value is read from the image; InstallDate is null, as the
-// callers' Convert.ToDateTime needs.
+// Win32_LogicalDisk. The values come from the MBR and the boot sectors, except FreeSpace (the
+// free entries of the FAT, the clear bits of NTFS's $Bitmap) and the NTFS VolumeName (the
+// $VOLUME_NAME of $Volume); InstallDate is null, as the callers' Convert.ToDateTime needs.
 using System.Collections;
 using System.Collections.Generic;
 using System.IO;
@@ -187,7 +188,7 @@ namespace System.Management
 
         static ManagementObject ReadDisk(FileStream stream, string path, uint diskIndex, ref char letter)
         {
-            byte[] mbr = ReadSector(stream, 0);
+            byte[] mbr = Read(stream, 0);
             ulong length = (ulong)stream.Length;
             ManagementObject disk = new ManagementObject { ClassName = "Win32_DiskDrive" };
 
@@ -210,7 +211,7 @@ namespace System.Management
                 ulong extendedStart = BitConverter.ToUInt32(entry, 8), ebr = extendedStart;
                 for (int guard = 0; guard < 128; guard++)
                 {
-                    byte[] sector = ReadSector(stream, ebr * SectorSize);
+                    byte[] sector = Read(stream, ebr * SectorSize);
                     if (sector[510] != 0x55 || sector[511] != 0xAA)
                         break;
                     byte[] logical = Entry(sector, 0), next = Entry(sector, 1);
@@ -266,15 +267,16 @@ namespace System.Management
                 partition.Add("InstallDate", null);
                 disk.Related.Add(partition);
 
-                ManagementObject logical = ReadLogicalDisk(ReadSector(stream, startSector * SectorSize), sectors * SectorSize, ref letter);
+                ManagementObject logical = ReadLogicalDisk(stream, startSector * SectorSize, sectors * SectorSize, ref letter);
                 if (logical != null)
                     partition.Related.Add(logical);
             }
             return disk;
         }
 
-        static ManagementObject ReadLogicalDisk(byte[] boot, ulong size, ref char letter)
+        static ManagementObject ReadLogicalDisk(FileStream stream, ulong start, ulong size, ref char letter)
         {
+            byte[] boot = Read(stream, start);
             string fileSystem, label = "";
             uint serial;
             if (Text(boot, 3, 4) == "NTFS")
@@ -297,6 +299,26 @@ namespace System.Management
             else
                 return null;
 
+            // A volume too damaged to read leaves FreeSpace 0 and the NTFS label empty.
+            ulong free = 0;
+            try
+            {
+                if (fileSystem != "NTFS")
+                    free = FatFreeSpace(stream, start, boot, fileSystem == "FAT32");
+                else
+                {
+                    free = NtfsFreeSpace(stream, start, boot, MftRecord(stream, start, boot, 6));
+                    byte[] volume = MftRecord(stream, start, boot, 3);
+                    int at = Attribute(volume, 0x60);
+                    if (at >= 0)
+                        label = Encoding.Unicode.GetString(volume, at + BitConverter.ToUInt16(volume, at + 20), BitConverter.ToInt32(volume, at + 16));
+                }
+            }
+            catch (IOException) { }
+            catch (ArgumentException) { }
+            catch (IndexOutOfRangeException) { }
+            catch (ArithmeticException) { }
+
             string name = letter <= 'Z' ? letter++ + ":" : "";
             ManagementObject logical = new ManagementObject { ClassName = "Win32_LogicalDisk" };
             logical.Add("Name", name);
@@ -307,10 +329,100 @@ namespace System.Management
             logical.Add("VolumeName", label == "NO NAME" ? "" : label);
             logical.Add("VolumeSerialNumber", serial.ToString("X8"));
             logical.Add("Size", size);
+            logical.Add("FreeSpace", free);
             logical.Add("DriveType", 3u);
             logical.Add("MediaType", 12u);
             logical.Add("InstallDate", null);
             return logical;
+        }
+
+        /// <summary>
+        /// The free bytes of the FAT volume at start: the entries of value 0 among those of the
+        /// data clusters 2..count+1, read 16384 at a time. FAT12 and FAT16 tell apart by the count.
+        /// </summary>
+        static ulong FatFreeSpace(FileStream stream, ulong start, byte[] boot, bool fat32)
+        {
+            uint bytesPerSector = BitConverter.ToUInt16(boot, 11), reserved = BitConverter.ToUInt16(boot, 14);
+            uint total = BitConverter.ToUInt16(boot, 19) != 0 ? BitConverter.ToUInt16(boot, 19) : BitConverter.ToUInt32(boot, 32);
+            uint fatSize = fat32 ? BitConverter.ToUInt32(boot, 36) : BitConverter.ToUInt16(boot, 22);
+            uint rootSectors = (BitConverter.ToUInt16(boot, 17) * 32u + bytesPerSector - 1) / bytesPerSector;
+            long clusters = ((long)total - reserved - (long)boot[16] * fatSize - rootSectors) / boot[13];
+            int bits = fat32 ? 32 : clusters < 4085 ? 12 : 16;
+            ulong free = 0;
+            for (long first = 2; first < clusters + 2; first += 16384)
+            {
+                byte[] fat = Read(stream, start + (ulong)reserved * bytesPerSector + (ulong)(first * bits / 8), 16384 * 4);
+                for (int i = 0; i < 16384 && first + i < clusters + 2; i++)
+                {
+                    uint entry = bits == 32 ? BitConverter.ToUInt32(fat, i * 4) & 0x0FFFFFFF : BitConverter.ToUInt16(fat, i * bits / 8);
+                    if ((bits == 12 ? entry >> (i & 1) * 4 & 0xFFF : entry) == 0)
+                        free++;
+                }
+            }
+            return free * bytesPerSector * boot[13];
+        }
+
+        /// <summary>
+        /// The free bytes of the NTFS volume at start: the clear bits below its cluster count of
+        /// $Bitmap (one bit a cluster), read a cluster at a time along its unnamed $DATA's run list.
+        /// </summary>
+        static ulong NtfsFreeSpace(FileStream stream, ulong start, byte[] boot, byte[] bitmap)
+        {
+            ulong clusterSize = BitConverter.ToUInt16(boot, 11) * (ulong)boot[13], clusters = BitConverter.ToUInt64(boot, 40) / boot[13];
+            ulong bit = 0, free = 0;
+            long lcn = 0;
+            int data = Attribute(bitmap, 0x80);
+            for (int run = data + BitConverter.ToUInt16(bitmap, data + 32); bitmap[run] != 0 && bit < clusters; run += 1 + (bitmap[run] & 15) + (bitmap[run] >> 4))
+            {
+                int lengthSize = bitmap[run] & 15;
+                lcn += Number(bitmap, run + 1 + lengthSize, bitmap[run] >> 4);
+                for (long i = 0, n = Number(bitmap, run + 1, lengthSize); i < n && bit < clusters; i++)
+                {
+                    byte[] bits = Read(stream, start + (ulong)(lcn + i) * clusterSize, (int)clusterSize);
+                    for (int b = 0; b < bits.Length * 8 && bit < clusters; b++, bit++)
+                        if ((bits[b >> 3] & 1 << (b & 7)) == 0)
+                            free++;
+                }
+            }
+            return free * clusterSize;
+        }
+
+        /// <summary>
+        /// MFT record number of the NTFS volume at start, its update-sequence fixups applied. The
+        /// first records of $MFT lie together at the cluster the boot sector names.
+        /// </summary>
+        static byte[] MftRecord(FileStream stream, ulong start, byte[] boot, uint number)
+        {
+            ulong clusterSize = BitConverter.ToUInt16(boot, 11) * (ulong)boot[13];
+            sbyte size = (sbyte)boot[64];
+            int recordSize = size < 0 ? 1 << -size : size * (int)clusterSize;
+            byte[] record = Read(stream, start + BitConverter.ToUInt64(boot, 48) * clusterSize + number * (ulong)recordSize, recordSize);
+            int usa = BitConverter.ToUInt16(record, 4), count = BitConverter.ToUInt16(record, 6);
+            for (int i = 1; i < count; i++)
+                Array.Copy(record, usa + i * 2, record, i * 512 - 2, 2);
+            return record;
+        }
+
+        /// <summary>
+        /// The offset in an MFT record of its first unnamed attribute of the type, or -1.
+        /// </summary>
+        static int Attribute(byte[] record, uint type)
+        {
+            for (int at = BitConverter.ToUInt16(record, 20); BitConverter.ToUInt32(record, at) != 0xFFFFFFFF && BitConverter.ToInt32(record, at + 4) > 0; at += BitConverter.ToInt32(record, at + 4))
+                if (BitConverter.ToUInt32(record, at) == type && record[at + 9] == 0)
+                    return at;
+            return -1;
+        }
+
+        /// <summary>
+        /// The signed little-endian number of size bytes at offset, as run lists hold them.
+        /// </summary>
+        static long Number(byte[] bytes, int offset, int size)
+        {
+            long value = size > 0 ? (sbyte)bytes[offset + size - 1] : 0;
+            for (int i = size - 2; i >= 0; i--)
+                value = value << 8 | bytes[offset + i];
+            return value;
         }
 
         /// <summary>
@@ -345,17 +457,20 @@ namespace System.Management
             return Encoding.ASCII.GetString(bytes, offset, count).Trim();
         }
 
-        static byte[] ReadSector(FileStream stream, ulong offset)
+        /// <summary>
+        /// count bytes of the image at offset; those past its end are 0.
+        /// </summary>
+        static byte[] Read(FileStream stream, ulong offset, int count = SectorSize)
         {
-            byte[] sector = new byte[SectorSize];
+            byte[] bytes = new byte[count];
             if (offset < (ulong)stream.Length)
             {
                 stream.Position = (long)offset;
                 int done = 0, n;
-                while (done < SectorSize && (n = stream.Read(sector, done, SectorSize - done)) > 0)
+                while (done < count && (n = stream.Read(bytes, done, count - done)) > 0)
                     done += n;
             }
-            return sector;
+            return bytes;
         }
     }
 }

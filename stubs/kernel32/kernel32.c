@@ -57,7 +57,6 @@ intptr_t CreateEvent(void *security, int manual_reset, int initial_state, const 
 }
 
 uint32_t WaitForSingleObject(intptr_t handle, uint32_t milliseconds) { return 0; /* WAIT_OBJECT_0 */ }
-int SetEvent(intptr_t handle) { return 1; }
 int ResetEvent(intptr_t handle) { return 1; }
 int CancelIo(intptr_t handle) { return 1; }
 

@@ -131,6 +131,23 @@ public class RouteTests : IClassFixture<DiskImagesFixture>
         }
     }
 
+    // The by-type view counts a group's files (all, or deleted only) as the folder view counts a folder's.
+    [Fact]
+    public void TypeResultsCountTheFilesOfEachGroup()
+    {
+        using (MainForm form = ToResults())
+        {
+            foreach (bool existing in new[] { true, false })
+            {
+                LostFileResultModel model = new LostFileResultModel(new NodeCheckBox(), form.stepResult.selectedDrive, existing, false, LostFileResultModel.ModelType.FileTypes);
+                LostFileResultNode drive = model.GetChildren(new TreePath(new object[0])).Cast<LostFileResultNode>().Single();
+                LostFileResultNode group = model.GetChildren(new TreePath(new object[] { drive })).Cast<LostFileResultNode>().Single(n => n.FileName == "Images");
+                // photo1.jpg and photo2.jpg deleted, image.png live
+                Assert.Equal(existing ? "3" : "2", group.FileSize);
+            }
+        }
+    }
+
     [Fact]
     public void RecoveryWritesOnlyFilesUnderTheTrialLimit()
     {

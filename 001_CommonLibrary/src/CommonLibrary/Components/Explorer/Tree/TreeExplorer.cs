@@ -731,6 +731,14 @@ namespace CommonLibrary.Components.Explorer.Tree
         }
 
         /// <summary>
+        /// Typed characters come to OnKeyPress instead of pressing the buttons they are mnemonics of.
+        /// </summary>
+        protected override bool IsInputChar(char charCode)
+        {
+            return !char.IsControl(charCode) || base.IsInputChar(charCode);
+        }
+
+        /// <summary>
         /// Letters typed within a second of each other select the next row whose text starts with
         /// them, read through the first NodeTextBox with IncrementalSearchEnabled.
         /// </summary>

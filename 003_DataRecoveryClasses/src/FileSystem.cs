@@ -719,9 +719,14 @@ namespace DataRecovery.Classes
                     if (trueOffset >= 0)
                     {
 
-                        // Skips sectors already matched; the check is repeated under the lock
-                        // because another thread may claim it in between.
-                        if (!fileSystem.FileSectors.ContainsKey(trueOffset))
+                        // Skips sectors already matched. Other threads add to FileSectors, so it
+                        // is read under its lock; the check is repeated when a hit is claimed.
+                        bool isMatched;
+                        lock (fileSystem.FileSectors)
+                        {
+                            isMatched = fileSystem.FileSectors.ContainsKey(trueOffset);
+                        }
+                        if (!isMatched)
                         {
                             List<int> res = SignaturesHelper.CheckForSignatures(curInfo.Bytes, (uint)(pos * bytesPerSector));
                             if (res.Count > 0)

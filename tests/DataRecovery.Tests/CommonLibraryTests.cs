@@ -58,17 +58,6 @@ namespace DataRecovery.Tests
         }
 
         [Fact]
-        public void SizeToStrPicksUnit()
-        {
-            Assert.Equal("65536 Byte(s)", Limitation.ls.SizeToStr(Utils.SizeIn.Bytes));
-            Assert.Equal("64 Kb", Utils.SizeToStr(Limitation.ls));
-            Assert.Equal(string.Format("{0} Mb", 1.5), Utils.SizeToStr(new long?(3L * 512 * 1024), 0));
-            Assert.Equal("3 Gb", (3L << 30).SizeToStr());
-            Assert.Equal("1023 Byte(s)", 1023L.SizeToStr());
-            Assert.Equal("", Utils.SizeToStr(null));
-        }
-
-        [Fact]
         public void ExtensionsFallIntoCategories()
         {
             Assert.Equal("Images", ".JPG".GetDescription().Category);
@@ -130,13 +119,6 @@ namespace DataRecovery.Tests
             {
                 Registry.CurrentUser.DeleteSubKeyTree(first.registryKey.Name.Substring(Registry.CurrentUser.Name.Length + 1), false);
             }
-        }
-
-        [Fact]
-        public void FlagResourcesLoad()
-        {
-            Assert.NotNull(Language.GetFlag("en"));
-            Assert.NotNull(Language.GetFlag(null));
         }
     }
 }

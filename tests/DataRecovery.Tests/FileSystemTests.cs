@@ -7,152 +7,155 @@ using System.Runtime.CompilerServices;
 using DataRecovery.Classes;
 using Xunit;
 
-/// <summary>
-/// MBR disk images made once by make-images.sh in a temporary folder and served as disks by the
-/// WMI stand-in through DATARECOVERY_DISKS.
-/// </summary>
-public class DiskImagesFixture : IDisposable
+namespace DataRecovery.Tests
 {
-    public readonly string Folder = Path.Combine(Path.GetTempPath(), "diskimages_" + Guid.NewGuid().ToString("N"));
-
-    public DiskImagesFixture()
+    /// <summary>
+    /// MBR disk images made once by make-images.sh in a temporary folder and served as disks by the
+    /// WMI stand-in through DATARECOVERY_DISKS.
+    /// </summary>
+    public class DiskImagesFixture : IDisposable
     {
-        Process script = Process.Start(new ProcessStartInfo("bash", "\"" + ScriptPath() + "\" \"" + Folder + "\"") { UseShellExecute = false });
-        script.WaitForExit();
-        Assert.Equal(0, script.ExitCode);
-        Environment.SetEnvironmentVariable("DATARECOVERY_DISKS",
-            string.Join(":", new[] { "fat16.img", "fat32.img", "ntfs.img", "blank.img" }.Select(Image)));
-        // As MainForm.Init does before any scan.
-        Signatures.LoadSignatures(new List<string> { "*.*" });
-        SignaturesHelper.Init();
-    }
+        public readonly string Folder = Path.Combine(Path.GetTempPath(), "diskimages_" + Guid.NewGuid().ToString("N"));
 
-    private static string ScriptPath([CallerFilePath] string source = "")
-    {
-        return Path.Combine(Path.GetDirectoryName(source), "make-images.sh");
-    }
-
-    public string Image(string name) { return Path.Combine(Folder, name); }
-
-    public byte[] Payload(string name) { return File.ReadAllBytes(Path.Combine(Folder, "payload", name)); }
-
-    public void Dispose()
-    {
-        Directory.Delete(Folder, true);
-    }
-}
-
-public class FileSystemTests : IClassFixture<DiskImagesFixture>
-{
-    private const string LongName = "A_very_long_file_name_for_lfn_testing.txt";
-    private readonly DiskImagesFixture images;
-
-    public FileSystemTests(DiskImagesFixture images)
-    {
-        this.images = images;
-    }
-
-    // The disk as PhysicalDriveSearcher lists it through WMI, and its only partition.
-    private PartitionDrive Partition(string image)
-    {
-        PhysicalDrive disk = new PhysicalDriveSearcher().PhisicalDrives.Single(d => d.Name == images.Image(image));
-        return disk.GetPartitionDrives().Single();
-    }
-
-    // As MainForm opens the selected drive.
-    private static FileSystem Open(Drive drive, bool fullScan = false)
-    {
-        return FileSystem.GetFileSystem(drive.GetPath(), (long)drive.StartingOffset, (long)drive.Size, fullScan);
-    }
-
-    // Every expected file is listed once under Root and its folder path, deleted or not as
-    // expected, and recovers byte for byte into a file.
-    private void AssertFiles(FileSystem fs, params (string path, string name, string payload, bool deleted)[] expected)
-    {
-        List<FileSystemElement> files = fs.GetFiles().Values.Where(e => e.IsFile).ToList();
-        foreach (var file in expected)
+        public DiskImagesFixture()
         {
-            string path = file.path.Replace('/', Path.DirectorySeparatorChar);
-            List<FileSystemElement> found = files.Where(e => string.Equals(e.Name, file.name, StringComparison.OrdinalIgnoreCase)
-                && string.Equals(e.GetPath(fs), path, StringComparison.OrdinalIgnoreCase)).ToList();
-            Assert.True(found.Count == 1, file.path + file.name + " listed " + found.Count + " times");
-            Assert.Equal(file.deleted, found[0].IsDeleted);
-            ulong top = found[0].ParentDirectoryID;
-            while (top > FileSystem.RawDirectoryID)
-                top = fs.GetFileSystemElement(top).ParentDirectoryID;
-            Assert.True(top == fs.RootDirectoryID, file.name + " is not under Root");
-            string target = Path.Combine(images.Folder, Guid.NewGuid().ToString("N"));
-            fs.RecoverFile(found[0], target, out MemoryStream unused);
-            Assert.True(images.Payload(file.payload).SequenceEqual(File.ReadAllBytes(target)), file.name + " recovered differently");
+            Process script = Process.Start(new ProcessStartInfo("bash", "\"" + ScriptPath() + "\" \"" + Folder + "\"") { UseShellExecute = false });
+            script.WaitForExit();
+            Assert.Equal(0, script.ExitCode);
+            Environment.SetEnvironmentVariable("DATARECOVERY_DISKS",
+                string.Join(":", new[] { "fat16.img", "fat32.img", "ntfs.img", "blank.img" }.Select(Image)));
+            // As MainForm.Init does before any scan.
+            Signatures.LoadSignatures(new List<string> { "*.*" });
+            SignaturesHelper.Init();
+        }
+
+        private static string ScriptPath([CallerFilePath] string source = "")
+        {
+            return Path.Combine(Path.GetDirectoryName(source), "make-images.sh");
+        }
+
+        public string Image(string name) { return Path.Combine(Folder, name); }
+
+        public byte[] Payload(string name) { return File.ReadAllBytes(Path.Combine(Folder, "payload", name)); }
+
+        public void Dispose()
+        {
+            Directory.Delete(Folder, true);
         }
     }
 
-    [Theory]
-    [InlineData("fat16.img", typeof(FAT16), "filler16.dat")]
-    [InlineData("fat32.img", typeof(FAT32), "filler32.dat")]
-    public void FatVolumeListsAndRecoversLiveAndDeletedFiles(string image, Type type, string filler)
+    public class FileSystemTests : IClassFixture<DiskImagesFixture>
     {
-        FileSystem fs = Open(Partition(image));
-        Assert.IsType(type, fs);
-        // Deleted entries without a long name lose their first letter (0xE5), shown as "_".
-        AssertFiles(fs,
-            ("", "ARCHIVE.ZIP", "archive.zip", false),
-            ("", "FRAG.BIN", "frag.bin", false),
-            ("", "FILLER.DAT", filler, false),
-            ("DOCS/", "DOC.PDF", "doc.pdf", false),
-            ("DOCS/SUB/", "IMAGE.PNG", "image.png", false),
-            ("", "_HOTO1.JPG", "photo1.jpg", true),
-            ("", "_MALL.TXT", "small.txt", true),
-            ("", LongName, LongName, true),
-            ("DOCS/", "_OTES.TXT", "notes.txt", true),
-            ("_ICS/", "_HOTO2.JPG", "photo2.jpg", true));
-    }
+        private const string LongName = "A_very_long_file_name_for_lfn_testing.txt";
+        private readonly DiskImagesFixture images;
 
-    [Fact]
-    public void NtfsVolumeListsAndRecoversLiveAndDeletedFiles()
-    {
-        FileSystem fs = Open(Partition("ntfs.img"));
-        Assert.IsType<NTFS>(fs);
-        // doc.pdf also has a named stream; resident.txt lives inside its MFT record.
-        AssertFiles(fs,
-            ("", "archive.zip", "archive.zip", false),
-            ("", "doc.pdf", "doc.pdf", false),
-            ("", "image.png", "image.png", false),
-            ("", "photo2.jpg", "photo2.jpg", false),
-            ("", "frag.bin", "frag.bin", false),
-            ("", "filler.dat", "fillerntfs.dat", false),
-            ("", "resident.txt", "resident.txt", false),
-            ("", "photo1.jpg", "photo1.jpg", true),
-            ("", "small.txt", "small.txt", true),
-            ("", LongName, LongName, true),
-            ("", "notes.txt", "notes.txt", true));
-    }
-
-    [Fact]
-    public void RawScanFindsFilesBySignature()
-    {
-        FileSystem fs = Open(Partition("fat16.img"), true);
-        Assert.IsType<UnknownFS>(fs);
-        fs.BeginFullScan(true);
-        List<FileSystemElement> hits = fs.GetFileSystemElements().Values.Where(e => e.IsFile && e.SignatureID >= 0).ToList();
-        foreach (string payload in new[] { "photo1.jpg", "photo2.jpg", "image.png", "doc.pdf", "archive.zip" })
+        public FileSystemTests(DiskImagesFixture images)
         {
-            byte[] want = images.Payload(payload);
-            Assert.Contains(hits, hit =>
+            this.images = images;
+        }
+
+        // The disk as PhysicalDriveSearcher lists it through WMI, and its only partition.
+        private PartitionDrive Partition(string image)
+        {
+            PhysicalDrive disk = new PhysicalDriveSearcher().PhisicalDrives.Single(d => d.Name == images.Image(image));
+            return disk.GetPartitionDrives().Single();
+        }
+
+        // As MainForm opens the selected drive.
+        private static FileSystem Open(Drive drive, bool fullScan = false)
+        {
+            return FileSystem.GetFileSystem(drive.GetPath(), (long)drive.StartingOffset, (long)drive.Size, fullScan);
+        }
+
+        // Every expected file is listed once under Root and its folder path, deleted or not as
+        // expected, and recovers byte for byte into a file.
+        private void AssertFiles(FileSystem fs, params (string path, string name, string payload, bool deleted)[] expected)
+        {
+            List<FileSystemElement> files = fs.GetFiles().Values.Where(e => e.IsFile).ToList();
+            foreach (var file in expected)
             {
-                fs.RecoverFile(hit, null, out MemoryStream data, want.Length);
-                return hit.Extension == Path.GetExtension(payload) && data.ToArray().Take(want.Length).SequenceEqual(want);
-            });
+                string path = file.path.Replace('/', Path.DirectorySeparatorChar);
+                List<FileSystemElement> found = files.Where(e => string.Equals(e.Name, file.name, StringComparison.OrdinalIgnoreCase)
+                    && string.Equals(e.GetPath(fs), path, StringComparison.OrdinalIgnoreCase)).ToList();
+                Assert.True(found.Count == 1, file.path + file.name + " listed " + found.Count + " times");
+                Assert.Equal(file.deleted, found[0].IsDeleted);
+                ulong top = found[0].ParentDirectoryID;
+                while (top > FileSystem.RawDirectoryID)
+                    top = fs.GetFileSystemElement(top).ParentDirectoryID;
+                Assert.True(top == fs.RootDirectoryID, file.name + " is not under Root");
+                string target = Path.Combine(images.Folder, Guid.NewGuid().ToString("N"));
+                fs.RecoverFile(found[0], target, out MemoryStream unused);
+                Assert.True(images.Payload(file.payload).SequenceEqual(File.ReadAllBytes(target)), file.name + " recovered differently");
+            }
         }
-    }
 
-    [Fact]
-    public void DiskWithoutFileSystemIsUnknown()
-    {
-        PartitionDrive blank = Partition("blank.img");
-        Assert.Empty(blank.GetLogicalDrives());
-        Assert.IsType<UnknownFS>(Open(blank));
-        // A whole disk starts with its MBR, not with a boot sector.
-        Assert.IsType<UnknownFS>(Open(Partition("fat32.img").Parent));
+        [Theory]
+        [InlineData("fat16.img", typeof(FAT16), "filler16.dat")]
+        [InlineData("fat32.img", typeof(FAT32), "filler32.dat")]
+        public void FatVolumeListsAndRecoversLiveAndDeletedFiles(string image, Type type, string filler)
+        {
+            FileSystem fs = Open(Partition(image));
+            Assert.IsType(type, fs);
+            // Deleted entries without a long name lose their first letter (0xE5), shown as "_".
+            AssertFiles(fs,
+                ("", "ARCHIVE.ZIP", "archive.zip", false),
+                ("", "FRAG.BIN", "frag.bin", false),
+                ("", "FILLER.DAT", filler, false),
+                ("DOCS/", "DOC.PDF", "doc.pdf", false),
+                ("DOCS/SUB/", "IMAGE.PNG", "image.png", false),
+                ("", "_HOTO1.JPG", "photo1.jpg", true),
+                ("", "_MALL.TXT", "small.txt", true),
+                ("", LongName, LongName, true),
+                ("DOCS/", "_OTES.TXT", "notes.txt", true),
+                ("_ICS/", "_HOTO2.JPG", "photo2.jpg", true));
+        }
+
+        [Fact]
+        public void NtfsVolumeListsAndRecoversLiveAndDeletedFiles()
+        {
+            FileSystem fs = Open(Partition("ntfs.img"));
+            Assert.IsType<NTFS>(fs);
+            // doc.pdf also has a named stream; resident.txt lives inside its MFT record.
+            AssertFiles(fs,
+                ("", "archive.zip", "archive.zip", false),
+                ("", "doc.pdf", "doc.pdf", false),
+                ("", "image.png", "image.png", false),
+                ("", "photo2.jpg", "photo2.jpg", false),
+                ("", "frag.bin", "frag.bin", false),
+                ("", "filler.dat", "fillerntfs.dat", false),
+                ("", "resident.txt", "resident.txt", false),
+                ("", "photo1.jpg", "photo1.jpg", true),
+                ("", "small.txt", "small.txt", true),
+                ("", LongName, LongName, true),
+                ("", "notes.txt", "notes.txt", true));
+        }
+
+        [Fact]
+        public void RawScanFindsFilesBySignature()
+        {
+            FileSystem fs = Open(Partition("fat16.img"), true);
+            Assert.IsType<UnknownFS>(fs);
+            fs.BeginFullScan(true);
+            List<FileSystemElement> hits = fs.GetFileSystemElements().Values.Where(e => e.IsFile && e.SignatureID >= 0).ToList();
+            foreach (string payload in new[] { "photo1.jpg", "photo2.jpg", "image.png", "doc.pdf", "archive.zip" })
+            {
+                byte[] want = images.Payload(payload);
+                Assert.Contains(hits, hit =>
+                {
+                    fs.RecoverFile(hit, null, out MemoryStream data, want.Length);
+                    return hit.Extension == Path.GetExtension(payload) && data.ToArray().Take(want.Length).SequenceEqual(want);
+                });
+            }
+        }
+
+        [Fact]
+        public void DiskWithoutFileSystemIsUnknown()
+        {
+            PartitionDrive blank = Partition("blank.img");
+            Assert.Empty(blank.GetLogicalDrives());
+            Assert.IsType<UnknownFS>(Open(blank));
+            // A whole disk starts with its MBR, not with a boot sector.
+            Assert.IsType<UnknownFS>(Open(Partition("fat32.img").Parent));
+        }
     }
 }

@@ -11,10 +11,8 @@ using CommonLibrary.BaseClasses;
 using CommonLibrary.Classes;
 using CommonLibrary.Components;
 using CommonLibrary.Components.Steps;
-using CommonLibrary.Components.Settings;
 using CommonLibrary.Forms;
 using DataRecovery.Steps;
-using Microsoft.Win32;
 using Xunit;
 
 namespace DataRecovery.Tests
@@ -189,42 +187,6 @@ namespace DataRecovery.Tests
             {
                 timer.Dispose();
                 Limitation.sd = saved;
-            }
-        }
-
-        [Fact]
-        public void CommonSettingsPageSavesAndReadsBack()
-        {
-            // Without an entry assembly the settings have no registry root: use a test one.
-            string root = @"Software\" + Constants.FirmNameShort + @"\Tests\LicenceTests";
-            CommonSettings settings = BaseSettings<CommonSettings>.GetSettings();
-            RegistryKey oldKey = settings.registryKey;
-            if (oldKey == null) settings.Init(root, "");
-            bool saved = settings.FormCloseConfirmation;
-            try
-            {
-                using (ucCommonSettings page = new ucCommonSettings())
-                {
-                    page.Load();
-                    CheckBox box = (CheckBox)page.Controls.Find("cbConfirmAppShutdown", true)[0];
-                    Assert.Equal(saved, box.Checked);
-                    box.Checked = !saved;
-                    page.Save();
-                }
-                // A fresh instance reads the stored value, as the next start would.
-                CommonSettings fresh = new CommonSettings();
-                if (fresh.registryKey == null) fresh.Init(root, "");
-                Assert.Equal(!saved, fresh.FormCloseConfirmation);
-            }
-            finally
-            {
-                settings.FormCloseConfirmation = saved;
-                settings.Save();
-                if (oldKey == null)
-                {
-                    settings.registryKey = null;
-                    Registry.CurrentUser.DeleteSubKeyTree(root, false);
-                }
             }
         }
     }

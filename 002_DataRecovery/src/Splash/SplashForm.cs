@@ -46,8 +46,8 @@ namespace DataRecovery.Splash
         }
 
         /// <summary>
-        /// The signatures must be loaded before SignaturesHelper is first touched (its static
-        /// constructor indexes them), so they come before CreateSignatureList and Init.
+        /// The signatures are loaded with the "*.*" filter, so a fast scan keeps every extension,
+        /// before CreateSignatureList and Init read them.
         /// </summary>
         private void timer_Tick(object sender, EventArgs e)
         {

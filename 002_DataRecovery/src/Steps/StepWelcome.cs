@@ -27,10 +27,10 @@ namespace DataRecovery.Steps
             StepBottomText = Strings.STEPWELCOME_BOTTOM;
             lblDescription.Text = Strings.STEPWELCOME_DESCRIPTION;
 
-            InitAction(clAct1, 1, Strings.STEPWELCOME_ACT1_TITLE, Strings.STEPWELCOME_ACT1_DESCRIPTION, Resources.LostFileRecovery, true);
-            InitAction(clAct2, 2, Strings.STEPWELCOME_ACT2_TITLE, Strings.STEPWELCOME_ACT2_DESCRIPTION, Resources.RawRecovery24, true);
-            InitAction(clAct3, 3, Strings.STEPWELCOME_ACT3_TITLE, Strings.STEPWELCOME_ACT3_DESCRIPTION, Resources.IsoRecovery, true);
-            InitAction(clAct4, 4, Strings.STEPWELCOME_ACT4_TITLE, Strings.STEPWELCOME_ACT4_DESCRIPTION, Resources.DamagedRecovery, true);
+            InitAction(clAct1, 1, Strings.STEPWELCOME_ACT1_TITLE, Strings.STEPWELCOME_ACT1_DESCRIPTION, Resources.LostFileRecovery);
+            InitAction(clAct2, 2, Strings.STEPWELCOME_ACT2_TITLE, Strings.STEPWELCOME_ACT2_DESCRIPTION, Resources.RawRecovery24);
+            InitAction(clAct3, 3, Strings.STEPWELCOME_ACT3_TITLE, Strings.STEPWELCOME_ACT3_DESCRIPTION, Resources.IsoRecovery);
+            InitAction(clAct4, 4, Strings.STEPWELCOME_ACT4_TITLE, Strings.STEPWELCOME_ACT4_DESCRIPTION, Resources.DamagedRecovery);
             clAct1.ThisFocus = true;
         }
 
@@ -38,13 +38,12 @@ namespace DataRecovery.Steps
         /// The link disposes its image when replaced, so it gets its own copy of the shared
         /// resource bitmap.
         /// </summary>
-        private void InitAction(ucCommandLink link, int action, string title, string description, Image image, bool enabled)
+        private void InitAction(ucCommandLink link, int action, string title, string description, Image image)
         {
             link.ActionText = title;
             link.ExplanationText = description;
             link.ActionImage = new Bitmap(image);
             link.Tag = action;
-            link.Enabled = enabled;
             link.Click += new EventHandler(Action_Click);
         }
 

@@ -12,7 +12,7 @@ using DataRecovery.HexViewer;
 namespace DataRecovery.Components.Preview
 {
     /// <summary>
-    /// Property grid for the selected element on top, with its content preview filling the rest.
+    /// The content preview of the selected element and its property grid, on two tabs.
     /// </summary>
     public class ucPreview : UserControl
     {

@@ -216,14 +216,15 @@ namespace DataRecovery.Classes
                     fileSystemElement.Name = "D" + fileSystemElement.FileReference;
                     fileSystemElement.ParentDirectoryID = LostDirectoryID;
                 }
+                long size = fileSystemElement.Size == long.MaxValue ? 0 : fileSystemElement.Size;
                 if (fileSystemElement.IsDeleted)
                 {
                     DeletedFiles++;
-                    DeletedFilesSize += fileSystemElement.Size;
+                    DeletedFilesSize += size;
                 }
                 // Totals include every accepted element, folders too; full scan files carry
-                // long.MaxValue as size, so these sums can overflow.
-                FilesSize += fileSystemElement.Size;
+                // long.MaxValue as size (unknown) and add nothing, so these sums cannot overflow.
+                FilesSize += size;
                 fileSystemElement.Group = fileSystemElement.Extension.GetDescription().Category;
                 files.Add(fileSystemElement.FileReference, fileSystemElement);
                 AddFileTypes(fileSystemElement);
@@ -334,7 +335,7 @@ namespace DataRecovery.Classes
             // Открываем указанный диск
             IntPtr handle = OpenDrive(Path);
 
-            if (handle == IntPtr.Zero)
+            if (handle == IntPtr.Zero || handle == new IntPtr(-1))
             {
                 Log.Write("handle -> null");
                 return null;
@@ -446,8 +447,8 @@ namespace DataRecovery.Classes
         public static IntPtr OpenDrive(string path)
         {
             // Opens read/write with shared read and write, existing file only; the flag value
-            // includes no buffering, so reads must be sector aligned. A failed open returns an
-            // invalid handle value, which the caller's zero check may not catch.
+            // includes no buffering, so reads must be sector aligned. A failed open returns the
+            // invalid handle value (-1).
             return Windows32.CreateFile(path, 0xC0000000u, 3u, IntPtr.Zero, 3u, 0x60000080u, IntPtr.Zero);
         }
 
@@ -604,15 +605,15 @@ namespace DataRecovery.Classes
                 }
             }
 
-            // Waits about one second (100 × 10 ms) for the last threads, then aborts any still
-            // running; files found after that are lost.
+            // Waits for the last threads; after a cancel, any still running after about one second
+            // (100 × 10 ms) are aborted.
             X = 100;
             while (threads.Count > 0)
             {
                 ClearThreads();
                 Thread.Sleep(10);
                 X--;
-                if (X <= 0)
+                if (X <= 0 && fileSystem.isCanceled)
                 {
                     KillAllThreads();
                 }

@@ -146,6 +146,9 @@ namespace DataRecovery.Tests
                     return hit.Extension == Path.GetExtension(payload) && data.ToArray().Take(want.Length).SequenceEqual(want);
                 });
             }
+            // Hits of unknown size leave the totals within the disk.
+            Assert.InRange(fs.FilesSize, 0, fs.Length);
+            Assert.InRange(fs.DeletedFilesSize, 0, fs.Length);
         }
 
         [Fact]
@@ -156,6 +159,12 @@ namespace DataRecovery.Tests
             Assert.IsType<UnknownFS>(Open(blank));
             // A whole disk starts with its MBR, not with a boot sector.
             Assert.IsType<UnknownFS>(Open(Partition("fat32.img").Parent));
+        }
+
+        [Fact]
+        public void DiskThatCannotBeOpenedHasNoFileSystem()
+        {
+            Assert.Null(FileSystem.GetFileSystem(images.Image("missing.img"), 0, 1048576));
         }
     }
 }

@@ -29,18 +29,19 @@ namespace DataRecovery.Classes
             out MemoryStream memoryStream, long size = 0, int sectorsOffset = 0)
         {
             memoryStream = new MemoryStream();
+            BinaryWriter bw = null;
             try
             {
                 isRecoverFileCanceled = false;
                 RecoveredProgress = 0;
 
-                // restorablesize bounds the sectors read; both outputs get whole 100-sector chunks.
+                // restorablesize bounds the sectors read and the memory stream; a file gets whole
+                // 100-sector chunks.
                 long restorablesize = size > 0 ? Math.Min(size, FI.Size) : FI.Size;
                 bool useMemoryStream = string.IsNullOrEmpty(Path);
-                BinaryWriter bw = null;
                 if (!useMemoryStream)
                 {
-                    bw = new BinaryWriter(File.OpenWrite(Path));
+                    bw = new BinaryWriter(File.Create(Path));
                 }
 
                 long offset = 0;
@@ -63,7 +64,7 @@ namespace DataRecovery.Classes
                     if (useMemoryStream)
                     {
                         if (offset < restorablesize)
-                            memoryStream.Write(data, 0, bts);
+                            memoryStream.Write(data, 0, (int)Math.Min(bts, restorablesize - offset));
                     }
                     else if (bw != null)
                         bw.Write(data, 0, bts);
@@ -72,10 +73,12 @@ namespace DataRecovery.Classes
                     if (offset >= restorablesize || isRecoverFileCanceled)
                         break;
                 }
+            }
+            finally
+            {
                 if (bw != null)
                     bw.Close();
             }
-            catch { }
         }
     }
 

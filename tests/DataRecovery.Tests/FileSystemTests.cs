@@ -152,6 +152,29 @@ namespace DataRecovery.Tests
         }
 
         [Fact]
+        public void RawRecoveryReplacesAnExistingFile()
+        {
+            FileSystem fs = Open(Partition("fat16.img"), true);
+            fs.BeginFullScan(true);
+            FileSystemElement hit = fs.GetFileSystemElements().Values.First(e => e.IsFile && e.SignatureID >= 0);
+            string fresh = Path.Combine(images.Folder, Guid.NewGuid().ToString("N"));
+            string used = Path.Combine(images.Folder, Guid.NewGuid().ToString("N"));
+            File.WriteAllBytes(used, new byte[1024 * 1024]);
+            fs.RecoverFile(hit, fresh, out MemoryStream unused, 4096);
+            fs.RecoverFile(hit, used, out unused, 4096);
+            Assert.Equal(File.ReadAllBytes(fresh), File.ReadAllBytes(used));
+        }
+
+        [Fact]
+        public void RawRecoveryFailureReachesTheCaller()
+        {
+            FileSystem fs = Open(Partition("fat16.img"), true);
+            fs.BeginFullScan(true);
+            FileSystemElement hit = fs.GetFileSystemElements().Values.First(e => e.IsFile && e.SignatureID >= 0);
+            Assert.Throws<DirectoryNotFoundException>(() => fs.RecoverFile(hit, Path.Combine(images.Folder, "missing", hit.Name), out MemoryStream unused, 4096));
+        }
+
+        [Fact]
         public void DiskWithoutFileSystemIsUnknown()
         {
             PartitionDrive blank = Partition("blank.img");

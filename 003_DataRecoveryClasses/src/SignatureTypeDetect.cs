@@ -28,7 +28,7 @@ namespace DataRecovery.Classes
                             // this entry.
                             foreach (var signature in fileSign.signatures)
                             {
-                                if (signature.offset + signature.bytes.Length / 2 > str.Length)
+                                if (signature.offset + signature.bytes.Length > str.Length)
                                 {
                                     success = true;
                                 }

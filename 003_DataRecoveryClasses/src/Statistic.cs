@@ -61,65 +61,69 @@ namespace DataRecovery.Classes
         /// </summary>
         public void AddExtension(FileSystemElement fi)
         {
-            string ext = fi.Extension;
+            // Under the same lock as GetStatistic, so a copy never sees a half-made entry.
+            lock (statisticDiction)
+            {
+                string ext = fi.Extension;
 
-            if (fi.IsDeleted)
-            {
-                totalDeletedCount++;
-                totalDeletedSize += fi.Size;
-            }
-            else
-            {
-                totalExistsCount++;
-                totalExistsSize += fi.Size;
-            }
-
-            if (statisticDiction.ContainsKey(ext))
-            {
                 if (fi.IsDeleted)
                 {
-                    statisticDiction[ext].countDeleted++;
-                    statisticDiction[ext].sizeDeleted += fi.Size;
-                    if (maxDeletedCount < statisticDiction[ext].countDeleted)
-                        maxDeletedCount = statisticDiction[ext].countDeleted;
-                    if (maxDeletedSize < statisticDiction[ext].sizeDeleted)
-                        maxDeletedSize = statisticDiction[ext].sizeDeleted;
+                    totalDeletedCount++;
+                    totalDeletedSize += fi.Size;
                 }
                 else
                 {
-                    statisticDiction[ext].countExists++;
-                    statisticDiction[ext].sizeExists += fi.Size;
-                    if (maxExistsCount < statisticDiction[ext].countExists)
-                        maxExistsCount = statisticDiction[ext].countExists;
-                    if (maxExistsSize < statisticDiction[ext].sizeExists)
-                        maxExistsSize = statisticDiction[ext].sizeExists;
+                    totalExistsCount++;
+                    totalExistsSize += fi.Size;
                 }
-            }
-            else
-            {
-                // The first file of an extension starts its entry at count 1 and that file's size.
-                StatisticExt se = new StatisticExt();
-                se.ext = ext;
-                if (fi.IsDeleted)
+
+                if (statisticDiction.ContainsKey(ext))
                 {
-                    se.countDeleted = 1;
-                    se.sizeDeleted = fi.Size;
-                    if (maxDeletedCount < se.countDeleted)
-                        maxDeletedCount = se.countDeleted;
-                    if (maxDeletedSize < se.sizeDeleted)
-                        maxDeletedSize = se.sizeDeleted;
+                    if (fi.IsDeleted)
+                    {
+                        statisticDiction[ext].countDeleted++;
+                        statisticDiction[ext].sizeDeleted += fi.Size;
+                        if (maxDeletedCount < statisticDiction[ext].countDeleted)
+                            maxDeletedCount = statisticDiction[ext].countDeleted;
+                        if (maxDeletedSize < statisticDiction[ext].sizeDeleted)
+                            maxDeletedSize = statisticDiction[ext].sizeDeleted;
+                    }
+                    else
+                    {
+                        statisticDiction[ext].countExists++;
+                        statisticDiction[ext].sizeExists += fi.Size;
+                        if (maxExistsCount < statisticDiction[ext].countExists)
+                            maxExistsCount = statisticDiction[ext].countExists;
+                        if (maxExistsSize < statisticDiction[ext].sizeExists)
+                            maxExistsSize = statisticDiction[ext].sizeExists;
+                    }
                 }
                 else
                 {
-                    se.countExists = 1;
-                    se.sizeExists = fi.Size;
-                    if (maxExistsCount < se.countExists)
-                        maxExistsCount = se.countExists;
-                    if (maxExistsSize < se.sizeExists)
-                        maxExistsSize = se.sizeExists;
-                }
-                statisticDiction.Add(ext, se);
+                    // The first file of an extension starts its entry at count 1 and that file's size.
+                    StatisticExt se = new StatisticExt();
+                    se.ext = ext;
+                    if (fi.IsDeleted)
+                    {
+                        se.countDeleted = 1;
+                        se.sizeDeleted = fi.Size;
+                        if (maxDeletedCount < se.countDeleted)
+                            maxDeletedCount = se.countDeleted;
+                        if (maxDeletedSize < se.sizeDeleted)
+                            maxDeletedSize = se.sizeDeleted;
+                    }
+                    else
+                    {
+                        se.countExists = 1;
+                        se.sizeExists = fi.Size;
+                        if (maxExistsCount < se.countExists)
+                            maxExistsCount = se.countExists;
+                        if (maxExistsSize < se.sizeExists)
+                            maxExistsSize = se.sizeExists;
+                    }
+                    statisticDiction.Add(ext, se);
 
+                }
             }
         }
     }

@@ -563,6 +563,7 @@ namespace DataRecovery.Classes
         public override void RecoverFile(FileSystemElement FI, string Path, out MemoryStream memoryStream, long size = 0, int sectorsOffset = 0)
         {
             memoryStream = new MemoryStream();
+            BinaryWriter bw = null;
             try
             {
                 isRecoverFileCanceled = false;
@@ -575,9 +576,8 @@ namespace DataRecovery.Classes
                 bool IsMemory = String.IsNullOrEmpty(Path);
 
                 // если чтение будем вести в ФС, то со стороны Recovery он в любом случае будет как фаил - открываем его
-                BinaryWriter bw = null;
                 if (!IsMemory)
-                    bw = new BinaryWriter(File.OpenWrite(Path));
+                    bw = new BinaryWriter(File.Create(Path));
 
                 RecoveredProgress = 0;
                     
@@ -610,10 +610,11 @@ namespace DataRecovery.Classes
                             break;
 
                         UInt64 sectorid = this.FirstClusterSector + (clusterId * this.SectorsInCluster);
-                        int offsetinCluster = sectorsOffset % (int)this.SectorsInCluster;
+                        // смещение внутри кластера относится только к первому читаемому кластеру
+                        int offsetinCluster = i == clusteroffset ? sectorsOffset % (int)this.SectorsInCluster : 0;
 
                         byte[] dt = ReadSector(Pointer, (int)this.SectorsInCluster * this.BytesPerSector, this.Offset + (((Int64)sectorid) * (Int64)this.BytesPerSector));
-                        int count = (int)this.BytesPerSector * (int)this.SectorsInCluster;
+                        int count = (int)this.BytesPerSector * ((int)this.SectorsInCluster - offsetinCluster);
                         if (bytes_count + count > FI.Size)
                             count = (int)(FI.Size - bytes_count);
                         if (IsMemory)
@@ -623,22 +624,19 @@ namespace DataRecovery.Classes
                             memoryStream.Write(tmp, 0, tmp.Length);
                         }
                         else
-                            bw.Write(dt, 0, count);
+                            bw.Write(dt, offsetinCluster * (int)this.BytesPerSector, count);
                         bytes_count += count;
                         RecoveredProgress += count;
                         if (bytes_count >= filesize || isRecoverFileCanceled)
                             break;
                     }
-
-                    if (bw != null)
-                        bw.Close();
                 }
                 else
                 {
                     long bytes_count = 0;
                     byte[] dt = null;
                     int count = (int)BytesPerSector * 100 ;
-                    for (Int64 sectorid = (Int64)FI.FirstFileSector + sectorsOffset; sectorid < (Int64)FI.FirstFileSector + sectorsOffset + filesize / (int)this.BytesPerSector; sectorid += 100)
+                    for (Int64 sectorid = (Int64)FI.FirstFileSector + sectorsOffset; sectorid < (Int64)FI.FirstFileSector + sectorsOffset + (filesize + (int)this.BytesPerSector - 1) / (int)this.BytesPerSector; sectorid += 100)
                     {
                         if (bytes_count + count > FI.Size)
                             count = (int)(FI.Size - bytes_count);
@@ -657,12 +655,12 @@ namespace DataRecovery.Classes
                         if (bytes_count >= filesize || isRecoverFileCanceled)
                             break;
                     }
-                    if (bw != null)
-                        bw.Close();
                 }
             }
-            catch
+            finally
             {
+                if (bw != null)
+                    bw.Close();
             }
             return;
         }

@@ -593,17 +593,17 @@ namespace DataRecovery.Classes
         public override void RecoverFile(FileSystemElement FI, string Path, out MemoryStream memoryStream, long size = 0, int sectorsOffset = 0)
         {
             memoryStream = new MemoryStream();
+            BinaryWriter writer = null;
             try
             {
                 isRecoverFileCanceled = false;
                 int clusterOffset = sectorsOffset / SectorsInCluster;
                 long actualSize = size > 0 ? Math.Min(size, FI.Size) : FI.Size;
-                BinaryWriter writer = null;
 
 
                 bool toMemStream = string.IsNullOrEmpty(Path);
                 if (!toMemStream)
-                { writer = new BinaryWriter(File.OpenWrite(Path)); }
+                { writer = new BinaryWriter(File.Create(Path)); }
 
                 RecoveredProgress = 0;
 
@@ -634,11 +634,12 @@ namespace DataRecovery.Classes
                         if (Cluster == 0)
                             break;
                         ulong Sector = FirstClusterSector + Cluster * SectorsInCluster;
-                        int sectOffsetInCluster = sectorsOffset % SectorsInCluster;
+                        // смещение внутри кластера относится только к первому читаемому кластеру
+                        int sectOffsetInCluster = i == clusterOffset ? sectorsOffset % SectorsInCluster : 0;
                       
                         byte[] bytes = ReadSector(Pointer, SectorsInCluster * BytesPerSector, Offset + (long)(Sector) * BytesPerSector);
 
-                        int cuttedClusterLength = (int) (BytesPerSector*SectorsInCluster);
+                        int cuttedClusterLength = (int) (BytesPerSector*(SectorsInCluster - sectOffsetInCluster));
 
                         if (percent + cuttedClusterLength > FI.Size)
                         {
@@ -653,7 +654,7 @@ namespace DataRecovery.Classes
                         }
                         else
                         {
-                            writer.Write(bytes, 0, cuttedClusterLength);
+                            writer.Write(bytes, sectOffsetInCluster*(int)BytesPerSector, cuttedClusterLength);
                         }
 
                         percent += cuttedClusterLength;
@@ -661,15 +662,13 @@ namespace DataRecovery.Classes
                         if (percent >= actualSize || isRecoverFileCanceled)
                             break;
                     }
-                    if (writer != null)
-                        writer.Close();
                 }
                 else
                 {
                     long percent = 0;
                     byte[] bytes;
                     int multi = (int) BytesPerSector*100;
-                    ulong loopCount = (ulong) actualSize/BytesPerSector;
+                    ulong loopCount = (ulong) (actualSize + BytesPerSector - 1)/BytesPerSector;
                     for (long j = (long)FI.FirstFileSector + sectorsOffset; j < (long)FI.FirstFileSector + sectorsOffset + (long)loopCount; j += 100)
                     {
                         if (percent + multi > FI.Size)
@@ -697,13 +696,13 @@ namespace DataRecovery.Classes
                         if (percent >= actualSize || isRecoverFileCanceled)
                             break;
                     }
-                    if (writer != null)
-                        writer.Close();
                 }
 
             }
-            catch
+            finally
             {
+                if (writer != null)
+                    writer.Close();
             }
         }
         #endregion

@@ -104,10 +104,35 @@ namespace DataRecovery.Tests
                 ("DOCS/", "DOC.PDF", "doc.pdf", false),
                 ("DOCS/SUB/", "IMAGE.PNG", "image.png", false),
                 ("", "_HOTO1.JPG", "photo1.jpg", true),
+                // In the volume's last cluster, which has no cluster run: read by sectors.
                 ("", "_MALL.TXT", "small.txt", true),
                 ("", LongName, LongName, true),
                 ("DOCS/", "_OTES.TXT", "notes.txt", true),
                 ("_ICS/", "_HOTO2.JPG", "photo2.jpg", true));
+            // A file that cannot be written is an error, not an empty success.
+            FileSystemElement frag = fs.GetFileSystemElements().Values.Single(e => e.Name == "FRAG.BIN");
+            Assert.ThrowsAny<IOException>(() => fs.RecoverFile(frag, Path.Combine(images.Folder, "missing", "FRAG.BIN"), out MemoryStream unused));
+        }
+
+        // A read to memory from a sector inside a cluster, on across the gap after the 20 KiB first
+        // part of the fragmented FRAG.BIN.
+        [Theory]
+        [InlineData("fat16.img")]
+        [InlineData("fat32.img")]
+        public void FatFileReadsFromASectorInsideACluster(string image)
+        {
+            FileSystem fs = Open(Partition(image));
+            FileSystemElement frag = fs.GetFiles().Values.Single(e => e.Name == "FRAG.BIN");
+            fs.RecoverFile(frag, null, out MemoryStream data, 4096, 39);
+            Assert.Equal(images.Payload("frag.bin").Skip(39 * 512).Take(4096), data.ToArray().Take(4096));
+        }
+
+        // The FAT16 root and MANY hold more entries than one 2 KiB cluster (64).
+        [Fact]
+        public void Fat16DirectoriesLongerThanAClusterListEveryEntry()
+        {
+            IEnumerable<string> names = Enumerable.Range(1, 13).Select(i => "Entry_" + i.ToString("00") + "_of_a_directory_longer_than_a_cluster.txt");
+            AssertFiles(Open(Partition("fat16.img")), names.SelectMany(n => new[] { ("", n, n, false), ("MANY/", n, n, false) }).ToArray());
         }
 
         [Fact]

@@ -2,7 +2,7 @@
 # Makes small sparse MBR disk images for FileSystemTests in the folder given as $1:
 #   payload/      the files put on the volumes
 #   fat16.img     FAT16, 2 KiB clusters   (partition type 0x06)
-#   fat32.img     FAT32, 512 B clusters   (partition type 0x0c)
+#   fat32.img     FAT32, 1 KiB clusters   (partition type 0x0c)
 #   ntfs.img      NTFS, 4 KiB clusters    (partition type 0x07)
 #   blank.img     an MBR partition that holds no file system
 # FAT: files in folders, limit.bin (64 KiB, the trial limit), a long name, a fragmented FRAG.BIN;
@@ -39,27 +39,39 @@ disk() {
   rm "$1"
 }
 
-fat() {  # fat <volume> <cluster bytes> [fsinfo]
+fat() {  # fat <volume> <cluster bytes> <16|32>
   local v=../$1
   head -c "$2" /dev/urandom > filler.dat
-  mcopy -i $v photo1.jpg small.txt $LONG archive.zip limit.bin ::/
+  # small.txt goes to the last cluster while a sparse file holds all the others
+  truncate -s $(( $(mdir -i $v ::/ | sed -n 's/ *\([0-9 ]*\) bytes free/\1/p' | tr -d ' ') - $2 )) hold.dat
+  mcopy -i $v hold.dat small.txt ::/
+  mdel -i $v ::/hold.dat
+  rm hold.dat
+  mcopy -i $v photo1.jpg $LONG archive.zip limit.bin ::/
   mmd -i $v ::/DOCS ::/DOCS/SUB ::/PICS
   mcopy -i $v doc.pdf notes.txt ::/DOCS/
   mcopy -i $v image.png ::/DOCS/SUB/
   mcopy -i $v photo2.jpg ::/PICS/
   mcopy -i $v frag-small.bin ::/FRAG.BIN
   mcopy -i $v filler.dat ::/FILLER.DAT
+  # FAT16: a root and a folder with more entries than one cluster holds
+  if [ "$3" = 16 ]; then
+    for i in $(seq -w 13); do text Entry_${i}_of_a_directory_longer_than_a_cluster.txt "entry $i" 100; done
+    mmd -i $v ::/MANY
+    mcopy -i $v Entry_*.txt ::/
+    mcopy -i $v Entry_*.txt ::/MANY/
+  fi
   # FAT32: forget the FSInfo next-free hint, so the new FRAG.BIN reuses the freed clusters first
-  [ "$3" = fsinfo ] && printf '\xff\xff\xff\xff' | dd of=$v bs=1 seek=$(( 512 + 492 )) conv=notrunc status=none
+  [ "$3" = 32 ] && printf '\xff\xff\xff\xff' | dd of=$v bs=1 seek=$(( 512 + 492 )) conv=notrunc status=none
   mcopy -o -i $v frag.bin ::/FRAG.BIN
   mdel -i $v ::/photo1.jpg ::/small.txt ::/$LONG ::/DOCS/notes.txt
   mdeltree -i $v ::/PICS
 }
 mkfs.fat -C -F 16 -h 2048 -n FAT16TEST ../f16.vol $((63*1024)) > /dev/null
-fat f16.vol 2048; cp filler.dat filler16.dat
+fat f16.vol 2048 16; cp filler.dat filler16.dat
 disk ../f16.vol 0x06 ../fat16.img
-mkfs.fat -C -F 32 -h 2048 -n FAT32TEST ../f32.vol $((63*1024)) > /dev/null
-fat f32.vol 512 fsinfo; cp filler.dat filler32.dat
+mkfs.fat -C -F 32 -s 2 -h 2048 -n FAT32TEST ../f32.vol $((66*1024)) > /dev/null
+fat f32.vol 1024 32; cp filler.dat filler32.dat
 disk ../f32.vol 0x0c ../fat32.img
 
 v=../n.vol

@@ -453,8 +453,8 @@ namespace DataRecovery.Classes
                     {
                         if (!Fat.IsDeleted)
                         {
-                            uint dir = Fat.DIR_FstClusLO;
-                            ulong newSector = FirstClusterSector + ((dir - 1) * SectorsInCluster);
+                            uint dir = (uint)((Fat.DIR_FstClusHI << 16) + Fat.DIR_FstClusLO);
+                            ulong newSector = FirstClusterSector + (dir * SectorsInCluster);
                             Dirs.Add(newSector);
                         }
                     }

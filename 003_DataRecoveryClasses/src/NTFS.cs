@@ -379,7 +379,8 @@ namespace DataRecovery.Classes
 
                     // Record 5 is the root directory. Its reference, and parents pointing to it,
                     // are remapped to RootDirectoryID. Records scanned before record 5, or on
-                    // other threads, compare against the initial value.
+                    // other threads, compare against the initial value; GetFiles remaps their
+                    // parents once every chunk is done.
                     if (OP.StartNumber == 5)
                         rootID = FileRecord.FileReference;
                     if (FileRecord.FileReference == rootID)
@@ -417,8 +418,9 @@ namespace DataRecovery.Classes
             }
             catch { }
             // Set even after an exception, so the waiting loop in GetFiles does not spin on a
-            // failed chunk.
-            ThreadsSync[ThreadID] = true;
+            // failed chunk. GetFiles adds and reads these flags too, so they are set on Sync.
+            lock (Sync)
+                ThreadsSync[ThreadID] = true;
         }
 
         public override Dictionary<ulong, FileSystemElement> GetFiles()
@@ -460,7 +462,8 @@ namespace DataRecovery.Classes
                         readBytes = (uint)(end - (ulong)s);
                     else
                         readBytes = readBytes_;
-                    ThreadsSync.Add(MFTNumber, false);
+                    lock (Sync)
+                        ThreadsSync.Add(MFTNumber, false);
                     listsyncs.Add(MFTNumber);
                     var OP1 = new ThreadInfo();
                     OP1.Bytes = (FileSystem.ReadSector(Pointer, (uint)readBytes, Offset + (long)s));
@@ -482,31 +485,32 @@ namespace DataRecovery.Classes
 
             // Waiting Threads
                 loop = true;
-                // The wait budget is 500 sleeps of about 1 ms, shared by all threads; after that,
-                // unfinished chunks are ignored.
-                int time_limit = 500;
+                // Every chunk sets its flag, even a failed one, so the wait ends when all are parsed.
             while (loop)
             {
                 loop = false;
                 foreach (var sync in listsyncs)
                 {
-                    if (!ThreadsSync[sync])
+                    bool done;
+                    lock (Sync)
+                        done = ThreadsSync[sync];
+                    if (!done)
                     {
                         loop = true;
 
                         Thread.Sleep(1);
-                        time_limit--;
                         break;
                     }
                 }
-                if (time_limit <= 0)
-                    break;
             }
             var createdDirectories = new Dictionary<ulong, FileSystemElement>();
             ulong parent = 0;
             foreach (var file in GetFileSystemElements())
             {
                 parent = file.Value.ParentDirectoryID;
+                // Records parsed before record 5 compared their parent with the initial rootID.
+                if (parent == rootID)
+                    file.Value.ParentDirectoryID = parent = RootDirectoryID;
                 // Files with no parent are moved to LostDirectoryID.
                 if (parent == 0)
                 {

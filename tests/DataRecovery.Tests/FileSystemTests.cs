@@ -131,6 +131,19 @@ namespace DataRecovery.Tests
         }
 
         [Fact]
+        public void NtfsListingWaitsForEveryMftChunk()
+        {
+            FileSystem fs = Open(Partition("ntfs.img"));
+            // A busy machine: the pool threads are taken for a second and a half, so the MFT chunks
+            // queued behind them are parsed late.
+            var busy = new System.Threading.ManualResetEvent(false);
+            for (int i = 0; i < 64; i++)
+                System.Threading.ThreadPool.QueueUserWorkItem(delegate { busy.WaitOne(); });
+            new System.Threading.Thread(() => { System.Threading.Thread.Sleep(1500); busy.Set(); }).Start();
+            Assert.Contains(fs.GetFiles().Values, e => e.Name == "archive.zip");
+        }
+
+        [Fact]
         public void RawScanFindsFilesBySignature()
         {
             FileSystem fs = Open(Partition("fat16.img"), true);

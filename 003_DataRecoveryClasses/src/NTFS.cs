@@ -468,9 +468,9 @@ namespace DataRecovery.Classes
                     var OP1 = new ThreadInfo();
                     OP1.Bytes = (FileSystem.ReadSector(Pointer, (uint)readBytes, Offset + (long)s));
                     OP1.StartNumber = MFTNumber;
-                    // StartSector is the sector of the run start, not of this chunk; resident
-                    // FirstFileSector is computed from it.
-                    OP1.StartSector = start / BytesPerSector;
+                    // StartSector is the sector of this chunk; resident FirstFileSector is
+                    // computed from it.
+                    OP1.StartSector = s / BytesPerSector;
                     while (!ThreadPool.QueueUserWorkItem(new WaitCallback(DoWork), OP1))
                         Thread.Sleep(1);
 
@@ -542,6 +542,7 @@ namespace DataRecovery.Classes
         public override void RecoverFile(FileSystemElement FI, string Path, out MemoryStream memoryStream, long sizeLimit = 0, int sectorsOffset = 0)
         {
             memoryStream = new MemoryStream();
+            BinaryWriter bw = null;
             try
             {
                 isRecoverFileCanceled = false;
@@ -551,10 +552,9 @@ namespace DataRecovery.Classes
                 var restorablesize = sizeLimit > 0 ? Math.Min(sizeLimit, FI.Size) : FI.Size;
 
                 bool useMemoryStream = string.IsNullOrEmpty(Path);
-                BinaryWriter bw = null;
                 if (!useMemoryStream)
                 {
-                    bw = new BinaryWriter(File.OpenWrite(Path));
+                    bw = new BinaryWriter(File.Create(Path));
                 }
 
                 RecoveredProgress = 0;
@@ -582,9 +582,10 @@ namespace DataRecovery.Classes
                         uint start = clusters[i];
                         if (start == 0)
                             break;
-                        ulong STL = start * SectorsInCluster;
+                        ulong STL = (ulong)start * SectorsInCluster;
 
-                        int bytesoffset = sectorsOffset % (int)SectorsInCluster;
+                        // Only the first cluster read starts bytesoffset sectors in.
+                        int bytesoffset = i == currentSector ? sectorsOffset % (int)SectorsInCluster : 0;
                         var data = FileSystem.ReadSector(Pointer, SectorsInCluster * BytesPerSector, Offset + (long)(STL * BytesPerSector));
                         int bts = (int)BytesPerSector * (int)SectorsInCluster;
 
@@ -596,9 +597,9 @@ namespace DataRecovery.Classes
                         }
                         if (useMemoryStream)
                         {
-                            // The memory path also skips bytesoffset sectors inside each cluster;
+                            // The memory path also skips bytesoffset sectors of the first cluster;
                             // the file path writes from the start of the cluster.
-                            var cutData = new byte[(int)Math.Min(restorablesize, bts)];
+                            var cutData = new byte[(int)Math.Min(restorablesize, bts - bytesoffset * (int)BytesPerSector)];
                             Array.Copy(data, bytesoffset * (int)BytesPerSector, cutData, 0, cutData.Length);
                             memoryStream.Write(cutData, 0, cutData.Length);
                         }
@@ -646,7 +647,11 @@ namespace DataRecovery.Classes
                         bw.Close();
                 }
             }
-            catch { }
+            finally
+            {
+                if (bw != null)
+                    bw.Close();
+            }
         }
 
         internal override FileSystemTypes FileSystemType

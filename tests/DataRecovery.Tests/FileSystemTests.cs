@@ -144,6 +144,26 @@ namespace DataRecovery.Tests
         }
 
         [Fact]
+        public void NtfsRecoveryReplacesALargerFile()
+        {
+            FileSystem fs = Open(Partition("ntfs.img"));
+            FileSystemElement small = fs.GetFiles().Values.Single(e => e.Name == "small.txt");
+            string target = Path.Combine(images.Folder, Guid.NewGuid().ToString("N"));
+            File.WriteAllBytes(target, images.Payload("photo1.jpg"));
+            fs.RecoverFile(small, target, out MemoryStream unused);
+            Assert.Equal(images.Payload("small.txt"), File.ReadAllBytes(target));
+        }
+
+        [Fact]
+        public void NtfsRecoveryErrorReachesTheCaller()
+        {
+            FileSystem fs = Open(Partition("ntfs.img"));
+            FileSystemElement small = fs.GetFiles().Values.Single(e => e.Name == "small.txt");
+            string target = Path.Combine(images.Folder, "missing", "small.txt");
+            Assert.Throws<DirectoryNotFoundException>(() => fs.RecoverFile(small, target, out MemoryStream unused));
+        }
+
+        [Fact]
         public void RawScanFindsFilesBySignature()
         {
             FileSystem fs = Open(Partition("fat16.img"), true);

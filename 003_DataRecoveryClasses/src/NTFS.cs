@@ -297,10 +297,16 @@ namespace DataRecovery.Classes
                 startCluster = GetNumFixedSizeNeg(bytes, offset + location, length);
                 offset += (uint)location + (uint)length;
                 // Each run's offset is relative to the previous run's start; the first run is
-                // absolute.
-                if (relativeStart != 0)
-                    startCluster += relativeStart;
-                relativeStart = startCluster;
+                // absolute. A run without an offset field (length 0 here) is sparse: it gets LCN -1,
+                // as NTFS marks holes, and the next run counts from the run before it.
+                if (length == 0)
+                    startCluster = -1;
+                else
+                {
+                    if (relativeStart != 0)
+                        startCluster += relativeStart;
+                    relativeStart = startCluster;
+                }
                 dataruns.Add(new DataRun { Length = (uint)size, StartCluster = (uint)startCluster });
                 // Stops at the end of a 1024-byte record so a bad run list cannot walk the rest of
                 // the buffer.
@@ -321,15 +327,15 @@ namespace DataRecovery.Classes
             byte namespace_ = (byte)bytes.ToChar((int)offset + 65);
             switch (namespace_)
             {
-                // Namespace 2 is the DOS 8.3 name. Any later $FILE_NAME attribute overwrites Name,
-                // so the last one wins.
+                // Namespace 2 is the DOS 8.3 name; it goes to ShortName, which is shown only when
+                // there is no long name. Any later long $FILE_NAME attribute overwrites Name.
                 case 0x02:
                     byte[] dataShort = new byte[length * 2];
                     for (int i = 0; i < length * 2; i++)
                     {
                         dataShort[i] = (byte)bytes[offset + 66 + i];
                     }
-                    FI.Name = Encoding.Unicode.GetString(dataShort).Trim();
+                    FI.ShortName = Encoding.Unicode.GetString(dataShort).Trim();
                     break;
                 case 0x00:
                 case 0x01:
@@ -561,6 +567,11 @@ namespace DataRecovery.Classes
                 if (FI.DataRuns.Count > 0)
                 {
                     var clusters = FI.GetClusterChain();
+                    // Sparse runs (LCN -1, see ProcessDataRuns) are holes read as zeros.
+                    var holes = new List<bool>();
+                    foreach (var run in FI.DataRuns)
+                        for (uint c = 0; c < run.Length; c++)
+                            holes.Add(run.StartCluster == uint.MaxValue);
                     long offset =  0;
                     // Resident content is written straight from memory and the method returns
                     // without reading the disk.
@@ -580,13 +591,13 @@ namespace DataRecovery.Classes
                         i++)
                     {
                         uint start = clusters[i];
-                        if (start == 0)
+                        if (start == 0 && !holes[i])
                             break;
                         ulong STL = (ulong)start * SectorsInCluster;
 
                         // Only the first cluster read starts bytesoffset sectors in.
                         int bytesoffset = i == currentSector ? sectorsOffset % (int)SectorsInCluster : 0;
-                        var data = FileSystem.ReadSector(Pointer, SectorsInCluster * BytesPerSector, Offset + (long)(STL * BytesPerSector));
+                        var data = holes[i] ? new byte[SectorsInCluster * BytesPerSector] : FileSystem.ReadSector(Pointer, SectorsInCluster * BytesPerSector, Offset + (long)(STL * BytesPerSector));
                         int bts = (int)BytesPerSector * (int)SectorsInCluster;
 
                         // The last cluster is cut at the real size, measured from the start of the

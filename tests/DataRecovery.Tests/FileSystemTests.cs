@@ -115,7 +115,8 @@ namespace DataRecovery.Tests
         {
             FileSystem fs = Open(Partition("ntfs.img"));
             Assert.IsType<NTFS>(fs);
-            // doc.pdf also has a named stream; resident.txt lives inside its MFT record.
+            // doc.pdf also has a named stream; resident.txt lives inside its MFT record; the long-name
+            // file has its 8.3 name after the long one; sparse.bin ends in a hole.
             AssertFiles(fs,
                 ("", "archive.zip", "archive.zip", false),
                 ("", "doc.pdf", "doc.pdf", false),
@@ -124,6 +125,7 @@ namespace DataRecovery.Tests
                 ("", "frag.bin", "frag.bin", false),
                 ("", "filler.dat", "fillerntfs.dat", false),
                 ("", "resident.txt", "resident.txt", false),
+                ("", "sparse.bin", "sparse.bin", false),
                 ("", "photo1.jpg", "photo1.jpg", true),
                 ("", "small.txt", "small.txt", true),
                 ("", LongName, LongName, true),

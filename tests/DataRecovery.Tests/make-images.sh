@@ -73,6 +73,11 @@ ntfscp -q $v frag-small.bin /frag.bin
 ntfscp -q $v filler.dat /filler.dat
 ntfscp -q $v frag.bin /frag.bin
 ntfscp -q -N Zone.Identifier $v zone.txt /doc.pdf
+# sparse.bin: a cluster of data, then a hole of two clusters that ntfstruncate leaves unallocated.
+head -c 4096 /dev/urandom > sparse.bin
+ntfscp -q $v sparse.bin /sparse.bin
+ntfstruncate -q $v $(ntfsls -i $v | awk '$2 == "sparse.bin" {print $1}') 12288 2> /dev/null
+head -c 8192 /dev/zero >> sparse.bin
 # Mark records deleted: clear "in use" (bit 0 of the flags at record offset 22) and the record's
 # bit in $MFT:$BITMAP. The $MFT is contiguous on a fresh volume; its bitmap is non-resident.
 mft=$(( $(od -An -tu8 -j48 -N8 $v) * 4096 ))
@@ -83,6 +88,30 @@ for f in photo1.jpg small.txt $LONG notes.txt; do
   byte=$(od -An -tu1 -j$(( bitmap + n / 8 )) -N1 $v)
   printf "\\x$(printf %02x $(( byte & ~(1 << (n % 8)) )))" | dd of=$v bs=1 seek=$(( bitmap + n / 8 )) conv=notrunc status=none
 done
+# The long-name file gets its DOS 8.3 name after the long one, as Windows keeps both: a $FILE_NAME
+# in the DOS namespace (2) goes in right after the long one, which becomes Win32 (1). The record
+# is edited with its update sequence (the last two bytes of each sector) undone, then redone.
+r=$(( mft / 1024 + $(ntfsls -i $v | awk -v f=$LONG '$2 == f {print $1}') ))
+dd if=$v of=record bs=1024 skip=$r count=1 status=none
+num() { od -An -tu$2 -j$1 -N$2 record | tr -d ' '; }
+le() { for i in $(seq 1 $2); do printf "\\x$(printf %02x $(( $1 >> 8 * (i - 1) & 255 )))"; done; }
+put() { dd of=record bs=1 seek=$1 conv=notrunc status=none; }
+get() { dd if=record bs=1 skip=$1 count=$2 status=none; }
+usa=$(num 4 2)
+for k in 1 2; do get $(( usa + 2 * k )) 2 | put $(( k * 512 - 2 )); done
+a=$(num 20 2)
+while [ $(num $a 4) != 48 ]; do a=$(( a + $(num $(( a + 4 )) 4) )); done
+fn=$(( a + $(num $(( a + 20 )) 2) )); end=$(( a + $(num $(( a + 4 )) 4) ))
+printf '\x01' | put $(( fn + 65 ))
+{ printf '\x30\0\0\0\x78\0\0\0\0\0\x18\0\0\0'; le $(num 40 2) 2; printf '\x5a\0\0\0\x18\0\x01\0'
+  get $fn 64; printf '\x0c\x02'; printf A_VERY~1.TXT | sed 's/./&\x00/g'; head -c 6 /dev/zero; } > dos
+{ head -c $end record; cat dos; tail -c +$(( end + 1 )) record | head -c $(( 1024 - end - 120 )); } > record.new
+mv record.new record
+le $(( $(num 24 4) + 120 )) 4 | put 24
+le $(( $(num 40 2) + 1 )) 2 | put 40
+for k in 1 2; do get $(( k * 512 - 2 )) 2 | put $(( usa + 2 * k )); get $usa 2 | put $(( k * 512 - 2 )); done
+dd if=record of=$v bs=1024 seek=$r conv=notrunc status=none
+rm record dos
 disk $v 0x07 ../ntfs.img
 
 truncate -s 8M ../blank.vol

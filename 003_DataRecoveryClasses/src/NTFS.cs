@@ -297,10 +297,16 @@ namespace DataRecovery.Classes
                 startCluster = GetNumFixedSizeNeg(bytes, offset + location, length);
                 offset += (uint)location + (uint)length;
                 // Each run's offset is relative to the previous run's start; the first run is
-                // absolute.
-                if (relativeStart != 0)
-                    startCluster += relativeStart;
-                relativeStart = startCluster;
+                // absolute. A run without an offset field (length 0 here) is sparse: it gets LCN -1,
+                // as NTFS marks holes, and the next run counts from the run before it.
+                if (length == 0)
+                    startCluster = -1;
+                else
+                {
+                    if (relativeStart != 0)
+                        startCluster += relativeStart;
+                    relativeStart = startCluster;
+                }
                 dataruns.Add(new DataRun { Length = (uint)size, StartCluster = (uint)startCluster });
                 // Stops at the end of a 1024-byte record so a bad run list cannot walk the rest of
                 // the buffer.
@@ -321,15 +327,15 @@ namespace DataRecovery.Classes
             byte namespace_ = (byte)bytes.ToChar((int)offset + 65);
             switch (namespace_)
             {
-                // Namespace 2 is the DOS 8.3 name. Any later $FILE_NAME attribute overwrites Name,
-                // so the last one wins.
+                // Namespace 2 is the DOS 8.3 name; it goes to ShortName, which is shown only when
+                // there is no long name. Any later long $FILE_NAME attribute overwrites Name.
                 case 0x02:
                     byte[] dataShort = new byte[length * 2];
                     for (int i = 0; i < length * 2; i++)
                     {
                         dataShort[i] = (byte)bytes[offset + 66 + i];
                     }
-                    FI.Name = Encoding.Unicode.GetString(dataShort).Trim();
+                    FI.ShortName = Encoding.Unicode.GetString(dataShort).Trim();
                     break;
                 case 0x00:
                 case 0x01:
@@ -379,7 +385,8 @@ namespace DataRecovery.Classes
 
                     // Record 5 is the root directory. Its reference, and parents pointing to it,
                     // are remapped to RootDirectoryID. Records scanned before record 5, or on
-                    // other threads, compare against the initial value.
+                    // other threads, compare against the initial value; GetFiles remaps their
+                    // parents once every chunk is done.
                     if (OP.StartNumber == 5)
                         rootID = FileRecord.FileReference;
                     if (FileRecord.FileReference == rootID)
@@ -417,8 +424,9 @@ namespace DataRecovery.Classes
             }
             catch { }
             // Set even after an exception, so the waiting loop in GetFiles does not spin on a
-            // failed chunk.
-            ThreadsSync[ThreadID] = true;
+            // failed chunk. GetFiles adds and reads these flags too, so they are set on Sync.
+            lock (Sync)
+                ThreadsSync[ThreadID] = true;
         }
 
         public override Dictionary<ulong, FileSystemElement> GetFiles()
@@ -460,14 +468,15 @@ namespace DataRecovery.Classes
                         readBytes = (uint)(end - (ulong)s);
                     else
                         readBytes = readBytes_;
-                    ThreadsSync.Add(MFTNumber, false);
+                    lock (Sync)
+                        ThreadsSync.Add(MFTNumber, false);
                     listsyncs.Add(MFTNumber);
                     var OP1 = new ThreadInfo();
                     OP1.Bytes = (FileSystem.ReadSector(Pointer, (uint)readBytes, Offset + (long)s));
                     OP1.StartNumber = MFTNumber;
-                    // StartSector is the sector of the run start, not of this chunk; resident
-                    // FirstFileSector is computed from it.
-                    OP1.StartSector = start / BytesPerSector;
+                    // StartSector is the sector of this chunk; resident FirstFileSector is
+                    // computed from it.
+                    OP1.StartSector = s / BytesPerSector;
                     while (!ThreadPool.QueueUserWorkItem(new WaitCallback(DoWork), OP1))
                         Thread.Sleep(1);
 
@@ -482,31 +491,32 @@ namespace DataRecovery.Classes
 
             // Waiting Threads
                 loop = true;
-                // The wait budget is 500 sleeps of about 1 ms, shared by all threads; after that,
-                // unfinished chunks are ignored.
-                int time_limit = 500;
+                // Every chunk sets its flag, even a failed one, so the wait ends when all are parsed.
             while (loop)
             {
                 loop = false;
                 foreach (var sync in listsyncs)
                 {
-                    if (!ThreadsSync[sync])
+                    bool done;
+                    lock (Sync)
+                        done = ThreadsSync[sync];
+                    if (!done)
                     {
                         loop = true;
 
                         Thread.Sleep(1);
-                        time_limit--;
                         break;
                     }
                 }
-                if (time_limit <= 0)
-                    break;
             }
             var createdDirectories = new Dictionary<ulong, FileSystemElement>();
             ulong parent = 0;
             foreach (var file in GetFileSystemElements())
             {
                 parent = file.Value.ParentDirectoryID;
+                // Records parsed before record 5 compared their parent with the initial rootID.
+                if (parent == rootID)
+                    file.Value.ParentDirectoryID = parent = RootDirectoryID;
                 // Files with no parent are moved to LostDirectoryID.
                 if (parent == 0)
                 {
@@ -538,6 +548,7 @@ namespace DataRecovery.Classes
         public override void RecoverFile(FileSystemElement FI, string Path, out MemoryStream memoryStream, long sizeLimit = 0, int sectorsOffset = 0)
         {
             memoryStream = new MemoryStream();
+            BinaryWriter bw = null;
             try
             {
                 isRecoverFileCanceled = false;
@@ -547,16 +558,20 @@ namespace DataRecovery.Classes
                 var restorablesize = sizeLimit > 0 ? Math.Min(sizeLimit, FI.Size) : FI.Size;
 
                 bool useMemoryStream = string.IsNullOrEmpty(Path);
-                BinaryWriter bw = null;
                 if (!useMemoryStream)
                 {
-                    bw = new BinaryWriter(File.OpenWrite(Path));
+                    bw = new BinaryWriter(File.Create(Path));
                 }
 
                 RecoveredProgress = 0;
                 if (FI.DataRuns.Count > 0)
                 {
                     var clusters = FI.GetClusterChain();
+                    // Sparse runs (LCN -1, see ProcessDataRuns) are holes read as zeros.
+                    var holes = new List<bool>();
+                    foreach (var run in FI.DataRuns)
+                        for (uint c = 0; c < run.Length; c++)
+                            holes.Add(run.StartCluster == uint.MaxValue);
                     long offset =  0;
                     // Resident content is written straight from memory and the method returns
                     // without reading the disk.
@@ -576,12 +591,13 @@ namespace DataRecovery.Classes
                         i++)
                     {
                         uint start = clusters[i];
-                        if (start == 0)
+                        if (start == 0 && !holes[i])
                             break;
-                        ulong STL = start * SectorsInCluster;
+                        ulong STL = (ulong)start * SectorsInCluster;
 
-                        int bytesoffset = sectorsOffset % (int)SectorsInCluster;
-                        var data = FileSystem.ReadSector(Pointer, SectorsInCluster * BytesPerSector, Offset + (long)(STL * BytesPerSector));
+                        // Only the first cluster read starts bytesoffset sectors in.
+                        int bytesoffset = i == currentSector ? sectorsOffset % (int)SectorsInCluster : 0;
+                        var data = holes[i] ? new byte[SectorsInCluster * BytesPerSector] : FileSystem.ReadSector(Pointer, SectorsInCluster * BytesPerSector, Offset + (long)(STL * BytesPerSector));
                         int bts = (int)BytesPerSector * (int)SectorsInCluster;
 
                         // The last cluster is cut at the real size, measured from the start of the
@@ -592,9 +608,9 @@ namespace DataRecovery.Classes
                         }
                         if (useMemoryStream)
                         {
-                            // The memory path also skips bytesoffset sectors inside each cluster;
+                            // The memory path also skips bytesoffset sectors of the first cluster;
                             // the file path writes from the start of the cluster.
-                            var cutData = new byte[(int)Math.Min(restorablesize, bts)];
+                            var cutData = new byte[(int)Math.Min(restorablesize, bts - bytesoffset * (int)BytesPerSector)];
                             Array.Copy(data, bytesoffset * (int)BytesPerSector, cutData, 0, cutData.Length);
                             memoryStream.Write(cutData, 0, cutData.Length);
                         }
@@ -642,7 +658,11 @@ namespace DataRecovery.Classes
                         bw.Close();
                 }
             }
-            catch { }
+            finally
+            {
+                if (bw != null)
+                    bw.Close();
+            }
         }
 
         internal override FileSystemTypes FileSystemType

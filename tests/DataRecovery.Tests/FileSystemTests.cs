@@ -140,7 +140,8 @@ namespace DataRecovery.Tests
         {
             FileSystem fs = Open(Partition("ntfs.img"));
             Assert.IsType<NTFS>(fs);
-            // doc.pdf also has a named stream; resident.txt lives inside its MFT record.
+            // doc.pdf also has a named stream; resident.txt lives inside its MFT record; the long-name
+            // file has its 8.3 name after the long one; sparse.bin ends in a hole.
             AssertFiles(fs,
                 ("", "archive.zip", "archive.zip", false),
                 ("", "doc.pdf", "doc.pdf", false),
@@ -149,10 +150,44 @@ namespace DataRecovery.Tests
                 ("", "frag.bin", "frag.bin", false),
                 ("", "filler.dat", "fillerntfs.dat", false),
                 ("", "resident.txt", "resident.txt", false),
+                ("", "sparse.bin", "sparse.bin", false),
                 ("", "photo1.jpg", "photo1.jpg", true),
                 ("", "small.txt", "small.txt", true),
                 ("", LongName, LongName, true),
                 ("", "notes.txt", "notes.txt", true));
+        }
+
+        [Fact]
+        public void NtfsListingWaitsForEveryMftChunk()
+        {
+            FileSystem fs = Open(Partition("ntfs.img"));
+            // A busy machine: the pool threads are taken for a second and a half, so the MFT chunks
+            // queued behind them are parsed late.
+            var busy = new System.Threading.ManualResetEvent(false);
+            for (int i = 0; i < 64; i++)
+                System.Threading.ThreadPool.QueueUserWorkItem(delegate { busy.WaitOne(); });
+            new System.Threading.Thread(() => { System.Threading.Thread.Sleep(1500); busy.Set(); }).Start();
+            Assert.Contains(fs.GetFiles().Values, e => e.Name == "archive.zip");
+        }
+
+        [Fact]
+        public void NtfsRecoveryReplacesALargerFile()
+        {
+            FileSystem fs = Open(Partition("ntfs.img"));
+            FileSystemElement small = fs.GetFiles().Values.Single(e => e.Name == "small.txt");
+            string target = Path.Combine(images.Folder, Guid.NewGuid().ToString("N"));
+            File.WriteAllBytes(target, images.Payload("photo1.jpg"));
+            fs.RecoverFile(small, target, out MemoryStream unused);
+            Assert.Equal(images.Payload("small.txt"), File.ReadAllBytes(target));
+        }
+
+        [Fact]
+        public void NtfsRecoveryErrorReachesTheCaller()
+        {
+            FileSystem fs = Open(Partition("ntfs.img"));
+            FileSystemElement small = fs.GetFiles().Values.Single(e => e.Name == "small.txt");
+            string target = Path.Combine(images.Folder, "missing", "small.txt");
+            Assert.Throws<DirectoryNotFoundException>(() => fs.RecoverFile(small, target, out MemoryStream unused));
         }
 
         [Fact]

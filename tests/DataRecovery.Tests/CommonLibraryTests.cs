@@ -1,9 +1,14 @@
 using System;
+using System.Collections.Generic;
 using System.ComponentModel;
+using System.Drawing;
 using System.IO;
 using System.Windows.Forms;
+using AntiRecovery.Components;
 using CommonLibrary.BaseClasses;
 using CommonLibrary.Classes;
+using CommonLibrary.Components;
+using CommonLibrary.Components.Steps;
 using CommonLibrary.Helpers;
 using CommonLibrary.Translator;
 using Microsoft.Win32;
@@ -118,6 +123,53 @@ namespace DataRecovery.Tests
             finally
             {
                 Registry.CurrentUser.DeleteSubKeyTree(first.registryKey.Name.Substring(Registry.CurrentUser.Name.Length + 1), false);
+            }
+        }
+
+        [Fact]
+        public void FinishStepShowsOutsideAWizard()
+        {
+            using (Panel host = new Panel())
+            using (ucFinishStep finish = new ucFinishStep())
+            {
+                host.Controls.Add(finish);
+                Assert.Same(host, finish.Parent);
+            }
+        }
+
+        [Fact]
+        public void WizardJumpsToAStepBeforeAnyIsShown()
+        {
+            using (ucWizard wizard = new ucWizard())
+            {
+                wizard.SetCurrentStep("first");
+                ucStep first = new ucStep { Name = "first" };
+                wizard.Steps = new Dictionary<string, ucStep> { { first.Name, first } };
+                wizard.SetCurrentStep(first.Name);
+                Assert.Same(first, wizard.GetCurrentStep());
+            }
+        }
+
+        [Fact]
+        public void LinkPanelPaintsItsGradient()
+        {
+            using (ucLinkPanel panel = new ucLinkPanel { Size = new Size(100, 60), BackColor = Color.White })
+            using (Bitmap bitmap = new Bitmap(100, 60))
+            {
+                panel.DrawToBitmap(bitmap, new Rectangle(0, 0, 100, 60));
+                Assert.NotEqual(Color.White.ToArgb(), bitmap.GetPixel(50, 5).ToArgb());
+            }
+        }
+
+        [Fact]
+        public void CommandLinkKeepsAnImageSetTwice()
+        {
+            using (ucCommandLink link = new ucCommandLink())
+            using (Bitmap image = new Bitmap(16, 16))
+            {
+                link.ActionImage = image;
+                link.ActionImage = image;
+                Assert.Equal(16, link.ActionImage.Width);
             }
         }
     }

@@ -299,6 +299,9 @@ namespace AntiRecovery.Components
                 textpgdown.Dispose();
                 textpgdown = null;
             }
+            borderPen.Dispose();
+            BackGradBrush.Dispose();
+            fillBrush.Dispose();
 
             // The returned size is always the current client size; the text measurement does not
             // change it.
@@ -331,7 +334,7 @@ namespace AntiRecovery.Components
             for (int i = 0; i < panel.Controls.Count; i++)
             {
                 if (
-                    thisFocus && panel.Controls[i].GetType() == this.GetType()
+                    panel.Controls[i].GetType() == this.GetType()
                 )
                 {
                     ucCommandLink BP = (ucCommandLink)panel.Controls[i];
@@ -423,12 +426,13 @@ namespace AntiRecovery.Components
             set
             {
                 // The old images are disposed, so an image that is shared elsewhere must not be
-                // passed in. Setting the same instance again disposes it before it is reused.
+                // passed in. Setting the same instance again keeps it and only renews its greyed copy.
                 if (this.actionImage != null)
                 {
                     this.actionImageDisabled.Dispose();
                     this.actionImageDisabled = null;
-                    this.actionImage.Dispose();
+                    if (this.actionImage != value)
+                        this.actionImage.Dispose();
                     this.actionImage = null;
                 }
                 if (value != null)
@@ -471,9 +475,9 @@ namespace AntiRecovery.Components
             set
             {
                 this.actionTextFont = value;
-                // The Graphics object created here is never used or disposed; only the Refresh
-                // call redraws the control.
-                CreateGraphics(); 
+                // The Graphics object created here is never used and is disposed at once; only the
+                // Refresh call redraws the control.
+                CreateGraphics().Dispose();
                 Refresh();
             }
         }
@@ -526,7 +530,7 @@ namespace AntiRecovery.Components
             {
                 // The font is not copied or disposed, so the caller keeps ownership.
                 this.explanationTextFont = value;
-                CreateGraphics();
+                CreateGraphics().Dispose();
                 Refresh();
             }
         }

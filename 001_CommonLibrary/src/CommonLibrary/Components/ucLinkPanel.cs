@@ -16,17 +16,18 @@ namespace CommonLibrary.Components
         protected override void OnPaint(PaintEventArgs e)
         {
             
-            // Both colours have alpha 0, so the gradient is fully transparent as written. The
+            // Both colours are opaque, from light blue at the top to off-white at the bottom. The
             // brush spans the clip rectangle, not the whole panel.
             LinearGradientBrush lbgr = new LinearGradientBrush(e.ClipRectangle,
-                Color.FromArgb(0,172, 222, 232),
-                Color.FromArgb(0,245, 243, 239),
+                Color.FromArgb(255,172, 222, 232),
+                Color.FromArgb(255,245, 243, 239),
                 LinearGradientMode.Vertical);
             // One is subtracted so the right and bottom edges fall inside the client area; zero or
             // negative size gives 0.
             int w = this.Width<=0?0:this.Width-1;
             int h=this.Height<=0?0:this.Height-1;
             DrawRoundRect(e.Graphics, lbgr, 0,0,w,h,10);
+            lbgr.Dispose();
             
             base.OnPaint(e);
         }

@@ -106,7 +106,7 @@ namespace CommonLibrary.Components
         {
             ucStep step = null;
 
-            if (Steps.ContainsKey(stepName))
+            if (Steps != null && Steps.ContainsKey(stepName))
             {
                 step = Steps[stepName];
             }
@@ -121,11 +121,12 @@ namespace CommonLibrary.Components
         public void SetCurrentStep(string stepName)
         {
             IsNextStep = true;
-            if (Steps.ContainsKey(stepName))
+            if (Steps != null && Steps.ContainsKey(stepName))
             {
-                ucStep oldStep = wizardControlArea.Controls[0] as ucStep;
+                ucStep oldStep = GetCurrentStep() as ucStep;
                 ucStep newStep = Steps[stepName];
-                oldStep.OnAfterStepChange(true);
+                if (oldStep != null)
+                    oldStep.OnAfterStepChange(true);
                 ChangeStep(newStep);
             }
         }

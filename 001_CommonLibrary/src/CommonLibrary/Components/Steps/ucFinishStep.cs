@@ -89,7 +89,8 @@ namespace CommonLibrary.Components.Steps
     {
         // New task is routed through the wizard's Next so it passes BeforeStepChange with next
         // true, which is what triggers ReInitApp.
-        this.GetWizard().Next();
+        if (this.GetWizard() != null)
+            this.GetWizard().Next();
     }
 
     public override void ShowStep()
@@ -97,9 +98,12 @@ namespace CommonLibrary.Components.Steps
         this.btnFeedback.Enabled = true;
         this.btnNewAction.Enabled = true;
         this.btnOpenResult.Enabled = true;
-        this.GetWizard().wizardControl.btnBack.Enabled = true;
-        // Next is disabled on this page, so New task is the only forward path.
-        this.GetWizard().wizardControl.btnNext.Enabled = false;
+        if (this.GetWizard() != null)
+        {
+            this.GetWizard().wizardControl.btnBack.Enabled = true;
+            // Next is disabled on this page, so New task is the only forward path.
+            this.GetWizard().wizardControl.btnNext.Enabled = false;
+        }
         base.ShowStep();
     }
 

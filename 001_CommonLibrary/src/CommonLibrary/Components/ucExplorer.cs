@@ -134,7 +134,12 @@ namespace CommonLibrary.Components
                     , ref shscr
                     , (uint)Marshal.SizeOf(shscr)
                     , (uint)(Windows32.SHGFI_ICON | Windows32.SHGFI_SMALLICON));
-                return new Bitmap(Icon.FromHandle(shscr.hIcon).ToBitmap(), 16, 16);
+                using (Icon icon = Icon.FromHandle(shscr.hIcon))
+                using (Bitmap bitmap = icon.ToBitmap())
+                {
+                    Windows32.DestroyIcon(shscr.hIcon);
+                    return new Bitmap(bitmap, 16, 16);
+                }
             }
             catch (Exception ex)
             {

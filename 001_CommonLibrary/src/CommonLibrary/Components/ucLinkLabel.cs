@@ -55,7 +55,7 @@ namespace CommonLibrary.Components
         protected override void OnMouseEnter(EventArgs e)
         {
             // Each hover builds a new Font object from the current one with underline added.
-            Font = new Font(this.Font, FontStyle.Underline);
+            Font = new Font(this.Font, this.Font.Style | FontStyle.Underline);
             base.OnMouseEnter(e);
         }
 

@@ -93,8 +93,8 @@ namespace CommonLibrary.Components
     }
 
     /// <summary>
-    /// Copies the tree node's check state onto all of its list rows, then rebuilds the list so the
-    /// new marks are drawn.
+    /// Copies the tree node's check state onto all of its list rows, then rebuilds the list of the
+    /// selected node (of this one while none is selected) so the new marks are drawn.
     /// </summary>
     void onAfterCheckTreeView(object sender, TreeViewEventArgs e)
     {
@@ -102,7 +102,7 @@ namespace CommonLibrary.Components
       {
         node.Checked = e.Node.Checked;
       }
-      ReInitVirtualList(e.Node as TreeNode<T>);
+      ReInitVirtualList((treeView.SelectedNode ?? e.Node) as TreeNode<T>);
     }
 
   

@@ -92,10 +92,12 @@ namespace CommonLibrary.Components.Settings
         protected override void OnPaint(PaintEventArgs e)
         {
             Rectangle rect = new Rectangle(0, 0, Width, Height);
-            TextureBrush textureBrush = new TextureBrush(CommonLibrary.Properties.Resources.bgwhite, System.Drawing.Drawing2D.WrapMode.Tile);
+            Bitmap bgwhite = CommonLibrary.Properties.Resources.bgwhite;
+            TextureBrush textureBrush = new TextureBrush(bgwhite, System.Drawing.Drawing2D.WrapMode.Tile);
             Pen pnSilver = Pens.Silver;
             Pen pnWhite = Pens.White;
             Brush txtBrush = new SolidBrush(Color.FromArgb(255, 144, 144, 144));
+            Brush greyBrush = txtBrush;
 
 
             if (IsActive)
@@ -106,6 +108,7 @@ namespace CommonLibrary.Components.Settings
                 // The dashed underline sits on the bottom pixel row, inset 5 px at each side. For
                 // example, width 309 gives x 5 to 304.
                 e.Graphics.DrawLine(p, rect.Left + 5, rect.Height - 1, rect.Width - 5, rect.Height - 1);
+                p.Dispose();
                 txtBrush = Brushes.Black;
             }
             else if (IsMouseIn)
@@ -113,6 +116,9 @@ namespace CommonLibrary.Components.Settings
                 txtBrush = Brushes.Black;
             }
             e.Graphics.DrawString(Title, Font, txtBrush, new PointF(30, 5));
+            greyBrush.Dispose();
+            textureBrush.Dispose();
+            bgwhite.Dispose();
             if (Icon != null)
             {
                 e.Graphics.DrawImage(Icon, 5, 3, 16, 16);

@@ -86,6 +86,7 @@ namespace CommonLibrary.Components.Steps
         {
             tbFolderPath.Text = fb.SelectedPath;
         }
+        fb.Dispose();
     }
 
     private void rbSelectedFolder_CheckedChanged(object sender, EventArgs e)

@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.ComponentModel;
 using System.Diagnostics;
 using System.Drawing;
 using System.Drawing.Imaging;
@@ -185,6 +186,80 @@ namespace DataRecovery.Tests
 
                 Assert.Equal(new long[] { 900, 61440 }, find.resultList.Select(e => e.Size).OrderBy(s => s).ToArray());
                 Assert.All(find.resultList, e => Assert.Equal(".txt", e.Extension));
+            }
+        }
+
+        // Stop a search, then Find again: the new search runs to its end and hands over its matches.
+        [Fact]
+        public void FindAfterAStoppedSearchListsTheMatches()
+        {
+            using (var find = new frmFind(image.Drive))
+            {
+                find.Show();
+                find.checkBoxName.Checked = true;
+                find.BoxNameRegex.Text = "*.jpg";
+                Func<string, object> field = name => typeof(frmFind).GetField(name, BindingFlags.NonPublic | BindingFlags.Instance).GetValue(find);
+                ((Button)field("btnFind")).PerformClick();
+                ((Button)field("btnCancel")).PerformClick();
+                WaitFor(() => ((BackgroundWorker)field("finding")).IsBusy ? null : find);
+                Assert.Empty(find.resultList);
+
+                ((Button)field("btnFind")).PerformClick();
+                WaitFor(() => find.Visible ? null : find);
+                Assert.Equal(new[] { "_HOTO1.JPG", "_HOTO2.JPG" }, find.resultList.Select(e => e.Name).OrderBy(n => n).ToArray());
+            }
+        }
+
+        // Stop, shown as the step shows the dialog, once the whole drive is read: the dialog stays
+        // open and hands over no files.
+        [Fact]
+        public void StopKeepsTheDialogOpenAndHandsOverNothing()
+        {
+            using (var find = new frmFind(image.Drive))
+            using (var poll = new System.Windows.Forms.Timer { Interval = 50 })
+            {
+                Func<string, object> field = name => typeof(frmFind).GetField(name, BindingFlags.NonPublic | BindingFlags.Instance).GetValue(find);
+                bool stopped = false, openAfterStop = false;
+                poll.Tick += (s, e) =>
+                {
+                    if (!stopped)
+                    {
+                        ((Button)field("btnFind")).PerformClick();
+                        while ((int)field("progress") < image.Drive.fileSystem.GetFileSystemElements().Count) Thread.Sleep(1);
+                        ((Button)field("btnCancel")).PerformClick();
+                        stopped = true;
+                    }
+                    else if (!((BackgroundWorker)field("finding")).IsBusy)
+                    {
+                        openAfterStop = find.Visible;
+                        ((Button)field("btnCancel")).PerformClick();
+                    }
+                };
+                poll.Start();
+                find.ShowDialog();
+                Assert.True(openAfterStop);
+                Assert.Empty(find.resultList);
+            }
+        }
+
+        // A plain mask is no pattern: "(" matches only names that hold one, and no name here does.
+        [Fact]
+        public void NameMaskWithAParenthesisMatchesItLiterally()
+        {
+            using (var find = new frmFind(image.Drive))
+            using (var closer = new System.Windows.Forms.Timer { Interval = 50 })
+            {
+                string message = null;
+                closer.Tick += (s, e) => { foreach (Form f in Application.OpenForms.Cast<Form>().Where(f => f != find).ToList()) { message = f.Text; f.Close(); } };
+                closer.Start();
+                find.Show();
+                find.checkBoxName.Checked = true;
+                find.BoxNameRegex.Text = "(";
+                ((Button)typeof(frmFind).GetField("btnFind", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(find)).PerformClick();
+                WaitFor(() => message != null || !find.Visible ? find : null);
+
+                Assert.Empty(find.resultList);
+                Assert.Equal(CommonLibrary.Strings.MESSAGE_TITLE_ATTENTION, message);
             }
         }
 

@@ -165,6 +165,8 @@ namespace DataRecovery.Forms.Find
                 btnFind.Enabled = false;
                 btnCancel.Text = Strings.FORMFIND_BTNSTOP;
                 btnCancel.Tag = "stop";
+                // A search stopped earlier must not stop this one.
+                isCanceled = false;
 
                 // The combo indices and picker values are copied into fields here, before the
                 // worker starts. The worker then uses the settings as they were when Find was
@@ -240,15 +242,14 @@ namespace DataRecovery.Forms.Find
                             if (UseRegex.Checked)
                             {
                                 // An invalid pattern throws inside the match. The exception is
-                                // swallowed, and b_return stays true, so that element passes the
-                                // name filter.
+                                // swallowed, and the element fails the name filter.
                                 try
                                 {
                                     b_return = IsRegex(element.Name);
                                 }
                                 catch
                                 {
-
+                                    b_return = false;
                                 }
                             }
                             else
@@ -320,16 +321,17 @@ namespace DataRecovery.Forms.Find
         {
             if (fileMask.Contains(".") || fileMask.Contains("*") || fileMask.Contains("?"))
             {
-                // "." must be replaced first. Otherwise the dots produced for "*" and "?" would be
-                // turned into literal dots. For example, "*.txt" becomes "^.*[.]txt$".
-                Regex mask = new Regex('^' + fileMask.Replace(".", "[.]").Replace("*", ".*").Replace("?", ".") + '$', RegexOptions.IgnoreCase);
+                // The mask is escaped first, so only "*" and "?" act as wildcards and every other
+                // character, such as "." or "(", matches itself. For example, "*.txt" becomes
+                // "^.*\.txt$".
+                Regex mask = new Regex('^' + Regex.Escape(fileMask).Replace(@"\*", ".*").Replace(@"\?", ".") + '$', RegexOptions.IgnoreCase);
                 return mask.IsMatch(fileName);
             }
             else
             {
                 // A mask without ".", "*" or "?" is used as an unanchored pattern, so "abc"
                 // matches any name that contains "abc", ignoring case.
-                Regex mask = new Regex(fileMask, RegexOptions.IgnoreCase);
+                Regex mask = new Regex(Regex.Escape(fileMask), RegexOptions.IgnoreCase);
                 return mask.IsMatch(fileName);
             }
             

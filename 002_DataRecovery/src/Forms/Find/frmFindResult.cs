@@ -73,11 +73,10 @@ namespace DataRecovery.Forms.Find
                 elements.Add(resultList[lvSearchResult.SelectedIndices[i]]);
             }
 
-            // With nothing selected, Recovery.Go still receives an empty list for this file
-            // system.
             tmpResult.Add(drive.fileSystem, elements);
 
-            if (tmpResult.Count > 0)
+            // With nothing selected, nothing is recovered.
+            if (elements.Count > 0)
             {
                 Recovery.Go(tmpResult, this);
             }

@@ -3,6 +3,7 @@ using System.Collections.Generic;
 using System.Diagnostics;
 using System.IO;
 using System.Linq;
+using System.Reflection;
 using System.Threading;
 using System.Windows.Forms;
 using CommonLibrary.BaseClasses;
@@ -14,6 +15,7 @@ using DataRecovery;
 using DataRecovery.Classes;
 using DataRecovery.Classes.Extended;
 using DataRecovery.Forms;
+using DataRecovery.Steps;
 using Xunit;
 
 // The wizard drives forms and reads DATARECOVERY_DISKS, which the image fixtures set per class.
@@ -176,6 +178,45 @@ namespace DataRecovery.Tests
             Assert.Equal(images.Payload("photo1.jpg"), File.ReadAllBytes(Path.Combine(target, "_HOTO1.JPG")));
             Assert.Equal(images.Payload("notes.txt"), File.ReadAllBytes(Path.Combine(target, "DOCS", "_OTES.TXT")));
             Assert.Equal(2, Directory.GetFiles(target, "*", SearchOption.AllDirectories).Length);
+        }
+
+        // Checked DOCS, kept folders, and a file named DOCS in the target folder: the recovery stops
+        // on the error, which its dialog shows, and DOCS stays checked for another try.
+        [Fact]
+        public void FailedRecoveryShowsItsErrorAndKeepsTheCheckMarks()
+        {
+            string target = Path.Combine(images.Folder, "blocked");
+            Directory.CreateDirectory(target);
+            File.WriteAllText(Path.Combine(target, "DOCS"), "");
+            TargetFolderSettings settings = BaseSettings<TargetFolderSettings>.GetSettings();
+            settings.TargetFolder = target;
+            settings.KeepTheFolderStructure = true;
+            using (MainForm form = ToResults())
+            using (System.Windows.Forms.Timer poll = new System.Windows.Forms.Timer() { Interval = 50 })
+            {
+                TreeExplorer tree = (TreeExplorer)form.stepResult.Controls.Find("teFiles", true).Single();
+                Func<string, LostFileResultNode> node = name => tree.AllNodes.Select(n => (LostFileResultNode)n.Tag).Single(n => n.FileName == name);
+                tree.AllNodes.Single(n => n.Tag == node("Root")).Expand();
+                LostFileResultNode docs = node("DOCS");
+                docs.CheckState = CheckState.Checked;
+                ((LostFileResultModel)tree.Model).ChangeNodeCheck(docs);
+
+                string shown = null;
+                poll.Tick += (s, e) =>
+                {
+                    foreach (Form f in Application.OpenForms.OfType<frmRecoveryPath>().ToList())
+                        ((Button)f.Controls.Find("btnOk", true).Single()).PerformClick();
+                    foreach (Form f in Application.OpenForms.OfType<frmRecovery>().Where(f => f.Controls.Find("btnClose", true).Single().Visible).ToList())
+                    {
+                        shown = f.Controls.Find("lblLimit", true).Single().Text;
+                        f.Close();
+                    }
+                };
+                poll.Start();
+                ((ToolStripButton)typeof(StepLostFileResult).GetField("btnRecovery", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(form.stepResult)).PerformClick();
+                Assert.Contains(Path.Combine(target, "DOCS"), shown);
+                Assert.Equal(CheckState.Checked, docs.CheckState);
+            }
         }
 
         [Fact]

@@ -11,15 +11,16 @@ namespace DataRecovery.Classes
         /// <summary>
         /// Does nothing without a parent or files. The recovery dialog opens only if the
         /// destination dialog returns OK. isRecovered is set once it closes, whatever its result.
-        /// Exceptions are swallowed and leave isRecovered unchanged.
+        /// Exceptions are swallowed and leave isRecovered unchanged. False is returned only when
+        /// the recovery stopped on an error, which its dialog shows.
         /// </summary>
-        public static void Go(Dictionary<FileSystem, List<FileSystemElement>> _files, Control parent)
+        public static bool Go(Dictionary<FileSystem, List<FileSystemElement>> _files, Control parent)
         {
             try
             {
                 if (parent == null || _files == null || _files.Count == 0)
                 {
-                    return;
+                    return true;
                 }
                 using (frmRecoveryPath path = new frmRecoveryPath())
                 {
@@ -29,6 +30,7 @@ namespace DataRecovery.Classes
                         {
                             recovery.ShowDialog(parent);
                             isRecovered = true;
+                            return !recovery.Failed;
                         }
                     }
                 }
@@ -36,6 +38,7 @@ namespace DataRecovery.Classes
             catch
             {
             }
+            return true;
         }
     }
 }

@@ -25,6 +25,11 @@ namespace DataRecovery.Forms
         private bool isCanceled;
         private bool closeWhenDone;
 
+        /// <summary>
+        /// True when the worker stopped on an error; lblLimit shows its message.
+        /// </summary>
+        public bool Failed { get; private set; }
+
         // Progress shared with the worker; read by the timer.
         private FileSystem currentFileSystem;
         private long currentSize;
@@ -206,6 +211,7 @@ namespace DataRecovery.Forms
             lblTitleDescription.Text = Strings.FORMRECOVERY_LBLTITLEDESCRIPTION2;
             if (e.Error != null)
             {
+                Failed = true;
                 lblLimit.Text = e.Error.Message;
             }
             else if (skippedCount > 0 || cutCount > 0)

@@ -497,13 +497,13 @@ namespace DataRecovery.Steps
 			{
 				try
 				{
-					// Any exception from recovery is ignored, so the check marks below are still
-					// cleared.
-					Recovery.Go(files, this);
+					// A recovery that stopped on an error, which its dialog shows, keeps the check
+					// marks, so the same files can be recovered again. Any exception is ignored.
+					if (!Recovery.Go(files, this)) return;
 				}
 				catch { }
-				// Every check mark is reset after a recovery attempt, so a second click starts
-				// from an empty selection.
+				// Otherwise every check mark is reset after a recovery attempt, so a second click
+				// starts from an empty selection.
 				foreach (TreeNodeAdv node in ((TreeExplorer)teFiles).AllNodes)
 				{
 					LostFileResultNode res = node.Tag as LostFileResultNode;

@@ -35,7 +35,7 @@ public class Strings:CommonLibrary.Strings
 
     public static string STEPWELCOME_ACT5_TITLE = StringTranslator.Translate("Merge broken files", "STEPWELCOME_ACT5_TITLE");
     public static string STEPWELCOME_ACT5_DESCRIPTION = StringTranslator.Translate("Merge several bad copies and make them good.", "STEPWELCOME_ACT5_DESCRIPTION");
-    public static string STEPWELCOME_FT = StringTranslator.Translate("Supported File Types", "STEPWELCOME_BOTTOM");
+    public static string STEPWELCOME_FT = StringTranslator.Translate("Supported File Types", "STEPWELCOME_FT");
     public static string STEPREGISTRATION_TITLE = StringTranslator.Translate("Registration", "STEPREGISTRATION_TITLE");
     public static string STEPREGISTRATION_BTNACTIVATE = StringTranslator.Translate("Activate...", "STEPREGISTRATION_BTNACTIVATE");
     public static string STEPCOPYDAMAGED_PRESETQUALITY = StringTranslator.Translate("(Recommended) Quality data recovery", "STEPCOPYDAMAGED_PRESETQUALITY");

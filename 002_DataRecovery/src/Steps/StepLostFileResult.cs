@@ -113,8 +113,8 @@ namespace DataRecovery.Steps
 					{
 						// A non-file element is passed as null, so the viewer opens on the drive
 						// alone.
-						HexViewer.frmHexViewer frmHexViewer = new frmHexViewer(node.Drive, el != null && el.IsFile ? el : null);
-						frmHexViewer.ShowDialog(this);
+						using (HexViewer.frmHexViewer frmHexViewer = new frmHexViewer(node.Drive, el != null && el.IsFile ? el : null))
+							frmHexViewer.ShowDialog(this);
 					}
 				}
 			}
@@ -296,8 +296,8 @@ namespace DataRecovery.Steps
 			if (node != null)
 			{
 				FileSystemElement el = node.Drive.fileSystem.GetFileSystemElement(node.Reference);
-				HexViewer.frmHexViewer frmHexViewer = new frmHexViewer(node.Drive, el != null && el.IsFile ? el : null);
-				frmHexViewer.ShowDialog(this);
+				using (HexViewer.frmHexViewer frmHexViewer = new frmHexViewer(node.Drive, el != null && el.IsFile ? el : null))
+					frmHexViewer.ShowDialog(this);
 			}
 		}
 		private void btnStatistic_Click(object sender, EventArgs e)
@@ -403,8 +403,8 @@ namespace DataRecovery.Steps
 					frm.ShowDialog(this);
 					if (frm.resultList != null && frm.resultList.Count > 0)
 					{
-						DataRecovery.Forms.Find.frmFindResult frmFindResult = new DataRecovery.Forms.Find.frmFindResult(frm.selectedDrive, frm.resultList);
-						frmFindResult.ShowDialog(this);
+						using (DataRecovery.Forms.Find.frmFindResult frmFindResult = new DataRecovery.Forms.Find.frmFindResult(frm.selectedDrive, frm.resultList))
+							frmFindResult.ShowDialog(this);
 					}
 				}
 			}

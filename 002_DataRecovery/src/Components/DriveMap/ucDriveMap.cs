@@ -102,7 +102,7 @@ namespace DataRecovery.Components.DriveMap
                 long num7 = (long) (((Drive) drive2).Size - drive2.FreeSpace);
                 int num8 = Math.Max(1, ((int) ((((double) ((Drive) drive2).Rectangle.Width) / ((double) ((Drive) drive2).Size)) * num7)) - 2);
                 System.Drawing.Rectangle rect = new System.Drawing.Rectangle(((Drive) drive2).Rectangle.X, ((Drive) drive2).Rectangle.Y, Math.Max(1, num8 - 1),Math.Max(1, ((Drive) drive2).Rectangle.Height));
-                g.FillRectangle(new TextureBrush(Resources.data_bg, WrapMode.Tile), rect);
+                g.FillRectangle(this.backgroundDataBrush, rect);
                 g.DrawRectangle(p, ((Drive) drive2).Rectangle);
                 g.DrawString(string.Format("{0} ({1})", ((Drive) drive2).Caption, global::Utils.SizeToStr(new long?((long) ((Drive) drive2).Size), 0)), this.textFont, this.textFontBrush, ((Drive) drive2).Rectangle, this.textFontFormat);
                 x += num5;
@@ -224,6 +224,17 @@ namespace DataRecovery.Components.DriveMap
             if (disposing && (this.components != null))
             {
                 this.components.Dispose();
+            }
+            if (disposing)
+            {
+                this.borderPen.Dispose();
+                this.borderActivePen.Dispose();
+                this.backgroundBrush.Dispose();
+                this.backgroundDataBrush.Dispose();
+                this.backgroundActiveBrush.Dispose();
+                this.backgroundActiveDataBrush.Dispose();
+                this.textFont.Dispose();
+                this.textFontFormat.Dispose();
             }
             base.Dispose(disposing);
         }

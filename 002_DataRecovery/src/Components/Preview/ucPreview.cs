@@ -86,8 +86,8 @@ namespace DataRecovery.Components.Preview
             if (drive != null && element != null)
             {
                 // Folders open the viewer with no element, and only files are passed through.
-                frmHexViewer frm = new frmHexViewer(drive, element != null && element.IsFile ? element : null);
-                frm.ShowDialog(this);
+                using (frmHexViewer frm = new frmHexViewer(drive, element != null && element.IsFile ? element : null))
+                    frm.ShowDialog(this);
             }
         }
 

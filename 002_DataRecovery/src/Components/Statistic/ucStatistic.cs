@@ -108,8 +108,8 @@ namespace DataRecovery.Components.Statistic
 		   // s is the small-font line height, used as each bar's height. f is the normal font
 		   // height, used to centre the extension text.
 		   Font litleFont = new System.Drawing.Font(Font.FontFamily, 7);
-		   SizeF s = CreateGraphics().MeasureString("A", litleFont);
-		   SizeF f = CreateGraphics().MeasureString("A", Font);
+		   SizeF s = e.Graphics.MeasureString("A", litleFont);
+		   SizeF f = e.Graphics.MeasureString("A", Font);
 		   Classes.Statistic.StatisticExt rem = e.Item.Tag as Classes.Statistic.StatisticExt;
 		   e.Graphics.PixelOffsetMode = PixelOffsetMode.Half;
 		   e.Graphics.CompositingMode = CompositingMode.SourceOver;
@@ -130,7 +130,7 @@ namespace DataRecovery.Components.Statistic
 						string drawText = rem.ext;
 						// Each pass drops three characters, always cut from the full extension. If
 						// three or fewer remain, the text becomes empty and only "..." is drawn.
-						while(CreateGraphics().MeasureString(drawText, Font).Width>textRect.Width)
+						while(e.Graphics.MeasureString(drawText, Font).Width>textRect.Width)
 						{
 							if (drawText.Length > 3)
 								drawText = rem.ext.Remove(drawText.Length - 3);
@@ -152,7 +152,7 @@ namespace DataRecovery.Components.Statistic
 				   // a 20-pixel label gives 268 pixels; 50 of a maximum 200 then draws 67 pixels.
 				   // Math.Max keeps the divisor at least 1 when no files exist.
 				   string maxExistsStr=statistic.maxExistsCount.ToString();
-				   int maxExistsFileLen=(int)CreateGraphics().MeasureString(maxExistsStr, Font).Width;
+				   int maxExistsFileLen=(int)e.Graphics.MeasureString(maxExistsStr, Font).Width;
 				   int ExistsFileWidth = e.Bounds.Width - 12 - maxExistsFileLen;
 				   if (ExistsFileWidth <= 20) ExistsFileWidth = 20;
 				   int ExistWidth = rem.countExists * ExistsFileWidth / Math.Max(1, statistic.maxExistsCount);
@@ -161,47 +161,50 @@ namespace DataRecovery.Components.Statistic
 				   // rectangle, so a count of 0 still gets a 1-pixel bar.
 				   if (rectExist.Width == 0) rectExist.Width = 1;
 				   if (rectExist.Height == 0) rectExist.Height = 1;
-				   LinearGradientBrush linearBrush = new LinearGradientBrush(rectExist, Color.FromArgb(0x66, 0xa1, 0xcc), Color.FromArgb(0x7f, 0xc9, 0xff), 0.0F, false);
-				   e.Graphics.FillRectangle(linearBrush, rectExist);
+				   using (LinearGradientBrush linearBrush = new LinearGradientBrush(rectExist, Color.FromArgb(0x66, 0xa1, 0xcc), Color.FromArgb(0x7f, 0xc9, 0xff), 0.0F, false))
+					   e.Graphics.FillRectangle(linearBrush, rectExist);
 				   e.Graphics.DrawString(rem.countExists.ToString(), litleFont, textBrush, new Point(e.Bounds.Left + 10 + ExistWidth, e.Bounds.Top + 2));
 
 				   // The size bar sits one pixel below the count bar and is scaled the same way
 				   // against the largest total size.
 				   string maxSizeExistsStr=Utils.SizeToStr(statistic.maxExistsSize);
-				   int maxSizeExistsFileLen=(int)CreateGraphics().MeasureString(maxSizeExistsStr, Font).Width;
+				   int maxSizeExistsFileLen=(int)e.Graphics.MeasureString(maxSizeExistsStr, Font).Width;
 				   int sizeExistsFileWidth=e.Bounds.Width-12-maxSizeExistsFileLen;
 				   if (sizeExistsFileWidth<=20) sizeExistsFileWidth=20;
 				   int sizeExistWidth=(int)(rem.sizeExists*sizeExistsFileWidth/Math.Max(1, statistic.maxExistsSize));
 				   Rectangle rectSizeExist=new Rectangle(e.Bounds.Left+5, e.Bounds.Top+3+(int)s.Height, sizeExistWidth, (int)s.Height);
 				   if (rectSizeExist.Width <= 0) rectSizeExist.Width = 1;
-				   e.Graphics.FillRectangle(new SolidBrush(Color.FromArgb(0, 0x7f, 0x7f)), rectSizeExist);
+				   using (SolidBrush sizeBrush = new SolidBrush(Color.FromArgb(0, 0x7f, 0x7f)))
+					   e.Graphics.FillRectangle(sizeBrush, rectSizeExist);
 				   e.Graphics.DrawString(Utils.SizeToStr(rem.sizeExists), litleFont, textBrush, new Point(e.Bounds.Left+10+sizeExistWidth, e.Bounds.Top+3+(int)s.Height));
 				   break;
 			   // Same layout as column 1, using the deleted counts and sizes.
 			   case 2:
 				   string maxDelStr = statistic.maxDeletedCount.ToString();
-				   int maxDelFileLen = (int)CreateGraphics().MeasureString(maxDelStr, Font).Width;
+				   int maxDelFileLen = (int)e.Graphics.MeasureString(maxDelStr, Font).Width;
 				   int DelFileWidth = e.Bounds.Width - 12 - maxDelFileLen;
 				   if (DelFileWidth <= 20) DelFileWidth = 20;
 				   int DelWidth = rem.countDeleted * DelFileWidth / Math.Max(1, statistic.maxDeletedCount);
 				   Rectangle rectDel = new Rectangle(e.Bounds.Left + 5, e.Bounds.Top + 2, DelWidth, (int)s.Height);
 				   if (rectDel.Width == 0) rectDel.Width = 1;
 				   if (rectDel.Height == 0) rectDel.Height = 1;
-				   LinearGradientBrush linearBrushDel = new LinearGradientBrush(rectDel, Color.FromArgb(0x66, 0xa1, 0xcc), Color.FromArgb(0x7f, 0xc9, 0xff), 0.0F, false);
-				   e.Graphics.FillRectangle(linearBrushDel, rectDel);
+				   using (LinearGradientBrush linearBrushDel = new LinearGradientBrush(rectDel, Color.FromArgb(0x66, 0xa1, 0xcc), Color.FromArgb(0x7f, 0xc9, 0xff), 0.0F, false))
+					   e.Graphics.FillRectangle(linearBrushDel, rectDel);
 				   e.Graphics.DrawString(rem.countDeleted.ToString(), litleFont, textBrush, new Point(e.Bounds.Left + 10 + DelWidth, e.Bounds.Top + 2));
 
 				   string maxSizeDelStr = Utils.SizeToStr(statistic.maxDeletedSize);
-				   int maxSizeDelFileLen = (int)CreateGraphics().MeasureString(maxSizeDelStr, Font).Width;
+				   int maxSizeDelFileLen = (int)e.Graphics.MeasureString(maxSizeDelStr, Font).Width;
 				   int sizeDelFileWidth=e.Bounds.Width-12-maxSizeDelFileLen;
 				   if (sizeDelFileWidth<=20) sizeDelFileWidth=20;
 				   int sizeDelWidth=(int)(rem.sizeDeleted*sizeDelFileWidth/Math.Max(1, statistic.maxDeletedSize));
 				   Rectangle rectSizeDel=new Rectangle(e.Bounds.Left+5, e.Bounds.Top+3+(int)s.Height, sizeDelWidth, (int)s.Height);
 				   if (rectSizeDel.Width <= 0) rectSizeDel.Width = 1;
-				   e.Graphics.FillRectangle(new SolidBrush(Color.FromArgb(0, 0x7f, 0x7f)), rectSizeDel);
+				   using (SolidBrush sizeBrush = new SolidBrush(Color.FromArgb(0, 0x7f, 0x7f)))
+					   e.Graphics.FillRectangle(sizeBrush, rectSizeDel);
 				   e.Graphics.DrawString(Utils.SizeToStr(rem.sizeDeleted), litleFont, textBrush, new Point(e.Bounds.Left+10+sizeDelWidth, e.Bounds.Top+3+(int)s.Height));
 				   break;
 		   }
+		   litleFont.Dispose();
 		}
 
 		/// <summary>

@@ -86,8 +86,10 @@ namespace DataRecovery.Components.HexControl
                 }
                 catch (Exception ex)
                 {
-                    // A failure is only logged. The rest of Init still runs with whatever
-                    // ByteProvider the view already had.
+                    // A failure is logged and empties the view, so bytes of an earlier drive or
+                    // file are not shown as these. The rest of Init still runs.
+                    hexBoxView.ByteProvider = null;
+                    lblSectorsOf.Text = "";
                     Log.Write(ex);
                 }
             }
@@ -103,6 +105,8 @@ namespace DataRecovery.Components.HexControl
                 }
                 catch (Exception ex)
                 {
+                    hexBoxView.ByteProvider = null;
+                    lblSectorsOf.Text = "";
                     Log.Write(ex);
                 }
             }

@@ -194,6 +194,7 @@ public class Strings:CommonLibrary.Strings
     /// </summary>
     public static string STEPRAWFILES_STEP2_INFOFOUND = StringTranslator.Translate("Found entries: {10}", "STEPRAWFILES_STEP2_INFOFOUND");
 
+    public static string STEPRAWFILES_STEP2_CANNOTOPEN = StringTranslator.Translate("The drive {0} cannot be opened.", "STEPRAWFILES_STEP2_CANNOTOPEN");
     public static string STEPRAWFILES_STEP2_BTNSTOP = StringTranslator.Translate("&Stop...", "STEPRAWFILES_STEP2_BTNSTOP");
     public static string STEPRAWFILES_STEP2_LBLCURRENT = StringTranslator.Translate("Current", "STEPRAWFILES_STEP2_LBLCURRENT");
     public static string STEPRAWFILES_STEP2_LBLEMPTY = StringTranslator.Translate("Empty", "STEPRAWFILES_STEP2_LBLEMPTY");

@@ -68,6 +68,13 @@ namespace DataRecovery.Steps
             {
                 drive.fileSystem = FileSystem.GetFileSystem(drive.GetPath(), Convert.ToInt64(drive.StartingOffset), Convert.ToInt64(drive.Size), true);
             }
+            if (drive.fileSystem == null)
+            {
+                // The drive could not be opened: nothing is scanned, Back returns to the drives.
+                MessageBox.Show(this, string.Format(Strings.STEPRAWFILES_STEP2_CANNOTOPEN, drive.GetDriveName()), CommonLibrary.Strings.MESSAGE_TITLE_ERROR, MessageBoxButtons.OK, MessageBoxIcon.Error);
+                BtnsEnableChange(true, false);
+                return;
+            }
             drive.fileSystem.isCanceled = false;
             BtnsEnableChange(false, false);
             btnStop.Enabled = true;

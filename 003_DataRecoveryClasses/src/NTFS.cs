@@ -582,8 +582,6 @@ namespace DataRecovery.Classes
                             memoryStream.Write(FI.Content, 0, (int)Math.Min(FI.Content.Length, restorablesize));
                         else if (bw != null)
                             bw.Write(FI.Content, 0, (int)restorablesize);
-                        if (bw != null)
-                            bw.Close();
                         return;
                     }
                     for (int i = Math.Min(currentSector, clusters.Count);
@@ -624,8 +622,6 @@ namespace DataRecovery.Classes
                         if (offset >= restorablesize || isRecoverFileCanceled)
                             break;
                     }
-                    if (bw != null)
-                        bw.Close();
                 }
                 else
                 {
@@ -654,8 +650,6 @@ namespace DataRecovery.Classes
                         if (offset >= restorablesize || isRecoverFileCanceled)
                             break;
                     }
-                    if (bw != null)
-                        bw.Close();
                 }
             }
             finally

@@ -6,10 +6,12 @@
 #   ntfs.img      NTFS, 4 KiB clusters    (partition type 0x07)
 #   blank.img     an MBR partition that holds no file system
 # FAT: files in folders, limit.bin (64 KiB, the trial limit), a long name, a fragmented FRAG.BIN;
-# deleted photo1.jpg, small.txt, the long-name file, DOCS/notes.txt and the folder PICS with
-# photo2.jpg. NTFS (root only, no offline mkdir): the same files but limit.bin, plus resident.txt,
-# a named stream on doc.pdf, fragmented frag.bin; the records of photo1.jpg, small.txt, the
-# long-name file and notes.txt are marked deleted.
+# deleted photo1.jpg, small.txt (in the last cluster), the long-name file, DOCS/notes.txt and the
+# folder PICS with photo2.jpg; on FAT16 the root and the folder MANY span more than one cluster.
+# NTFS (root only, no offline mkdir): the same files but limit.bin, plus resident.txt, a named
+# stream on doc.pdf, fragmented frag.bin, sparse.bin ending in a hole, a DOS 8.3 name after the
+# long name; the records of photo1.jpg, small.txt, the long-name file and notes.txt are marked
+# deleted.
 set -eo pipefail
 export MTOOLS_SKIP_CHECK=1 LC_ALL=C
 out=$1; mkdir -p "$out/payload"; cd "$out/payload"

@@ -73,24 +73,21 @@ namespace DataRecovery.Tests
             Assert.NotNull(other.ico);
         }
 
-        [Fact]
-        public void TranslationComesFromLanguagesFolder()
+        // Chooses a language whose file in the Languages folder holds the given lines, runs check,
+        // then puts the language and the folder back.
+        internal static void WithLanguageFile(string code, string lines, Action check)
         {
             LanguageSettings settings = BaseSettings<LanguageSettings>.GetSettings();
             string savedLanguage = settings.InterfaceLanguage;
             string folder = Path.Combine(Application.StartupPath, "Languages");
             bool createdFolder = !Directory.Exists(folder);
-            string file = Path.Combine(folder, "xq.txt");
+            string file = Path.Combine(folder, code + ".txt");
             try
             {
                 Directory.CreateDirectory(folder);
-                File.WriteAllText(file, "# test\nTEST_GREETING=Hallo\\nWelt\n");
-                settings.InterfaceLanguage = "xq";
-                Assert.Equal("Hallo\nWelt", Language.Translate("Hello", "TEST_GREETING"));
-                Assert.Equal("Missing", Language.Translate("Missing", "TEST_MISSING"));
-                Assert.Contains("xq", Language.GetInstance().GetLanguages());
-                settings.InterfaceLanguage = "en";
-                Assert.Equal("Hello", Language.Translate("Hello", "TEST_GREETING"));
+                File.WriteAllText(file, lines);
+                settings.InterfaceLanguage = code;
+                check();
             }
             finally
             {
@@ -98,6 +95,19 @@ namespace DataRecovery.Tests
                 File.Delete(file);
                 if (createdFolder) Directory.Delete(folder);
             }
+        }
+
+        [Fact]
+        public void TranslationComesFromLanguagesFolder()
+        {
+            WithLanguageFile("xq", "# test\nTEST_GREETING=Hallo\\nWelt\n", () =>
+            {
+                Assert.Equal("Hallo\nWelt", Language.Translate("Hello", "TEST_GREETING"));
+                Assert.Equal("Missing", Language.Translate("Missing", "TEST_MISSING"));
+                Assert.Contains("xq", Language.GetInstance().GetLanguages());
+                BaseSettings<LanguageSettings>.GetSettings().InterfaceLanguage = "en";
+                Assert.Equal("Hello", Language.Translate("Hello", "TEST_GREETING"));
+            });
         }
 
         [Fact]

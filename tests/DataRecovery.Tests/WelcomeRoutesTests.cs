@@ -8,7 +8,6 @@ using CommonLibrary.BaseClasses;
 using CommonLibrary.Classes;
 using CommonLibrary.Components.Explorer.Tree;
 using CommonLibrary.Components.Steps;
-using CommonLibrary.Translator;
 using DataRecovery;
 using DataRecovery.Classes;
 using DataRecovery.Classes.Extended;
@@ -74,26 +73,18 @@ namespace DataRecovery.Tests
         [Fact]
         public void SupportedFileTypesLabelHasItsOwnTextKey()
         {
-            LanguageSettings settings = BaseSettings<LanguageSettings>.GetSettings();
-            string savedLanguage = settings.InterfaceLanguage;
-            string folder = Path.Combine(Application.StartupPath, "Languages");
-            bool createdFolder = !Directory.Exists(folder);
-            string file = Path.Combine(folder, "xw.txt");
             try
             {
-                Directory.CreateDirectory(folder);
-                File.WriteAllText(file, "STEPWELCOME_BOTTOM=Weiter mit Next...\n");
-                settings.InterfaceLanguage = "xw";
-                typeof(Strings).TypeInitializer.Invoke(null, null);
-                Assert.Equal("Weiter mit Next...", Strings.STEPWELCOME_BOTTOM);
-                Assert.Equal("Supported File Types", Strings.STEPWELCOME_FT);
+                CommonLibraryTests.WithLanguageFile("xw", "STEPWELCOME_BOTTOM=Weiter mit Next...\n", () =>
+                {
+                    typeof(Strings).TypeInitializer.Invoke(null, null);
+                    Assert.Equal("Weiter mit Next...", Strings.STEPWELCOME_BOTTOM);
+                    Assert.Equal("Supported File Types", Strings.STEPWELCOME_FT);
+                });
             }
             finally
             {
-                settings.InterfaceLanguage = savedLanguage;
                 typeof(Strings).TypeInitializer.Invoke(null, null);
-                File.Delete(file);
-                if (createdFolder) Directory.Delete(folder);
             }
         }
 
